@@ -37,8 +37,8 @@ namespace The_War_of_the_end_of_the_days_II
                 base.GraphicsDevice.Clear(Color.CornflowerBlue);
                 GraphicsDevice device = this.graphics.GraphicsDevice;
                 // The bars are visible only while mAlphaValue is strictly positive. Exactly 0
-                // falls into the hiding branch below. Negative values also hide them, and those
-                // are the same values that trigger the overlay at the end of this block.
+                // falls into the hiding branch below. Positive values, after a hit, also show the
+                // blood overlay at the end of this block.
                 if (mAlphaValue > 0)
                 {
                     barra1.Visible = true;
@@ -291,12 +291,12 @@ namespace The_War_of_the_end_of_the_days_II
                     }
                 }
 
-                // Drawn last in the level so it covers the scene and the HUD. Clamp keeps the byte
-                // cast within 0 to 255 so the alpha cannot wrap around.
-                if (mAlphaValue < 0)
+                // Drawn last in the level, after a hit, so it covers the scene and the HUD. Clamp
+                // keeps the value within 0 to 255.
+                if (mAlphaValue > 0)
                 {
                     spriteBatch.Begin(SpriteSortMode.FrontToBack, BlendState.Opaque, SamplerState.AnisotropicClamp, DepthStencilState.Default, RasterizerState.CullCounterClockwise);
-                    spriteBatch.Draw(mCatCreature, new Rectangle(0, 0, windowWidth, windowHeight), new Color(255, 255, 255, (byte)MathHelper.Clamp(mAlphaValue, 0, 255)));
+                    spriteBatch.Draw(mCatCreature, new Rectangle(0, 0, windowWidth, windowHeight), new Color(255, 255, 255, (int)MathHelper.Clamp(mAlphaValue, 0, 255)));
                     spriteBatch.End();
 
                 }
@@ -506,10 +506,10 @@ namespace The_War_of_the_end_of_the_days_II
                     }
                 }
 
-                if (mAlphaValue < 0)
+                if (mAlphaValue > 0)
                 {
                     spriteBatch.Begin(SpriteSortMode.FrontToBack, BlendState.Opaque, SamplerState.AnisotropicClamp, DepthStencilState.Default, RasterizerState.CullCounterClockwise);
-                    spriteBatch.Draw(mCatCreature, new Rectangle(0, 0, windowWidth, windowHeight), new Color(255, 255, 255, (byte)MathHelper.Clamp(mAlphaValue, 0, 255)));
+                    spriteBatch.Draw(mCatCreature, new Rectangle(0, 0, windowWidth, windowHeight), new Color(255, 255, 255, (int)MathHelper.Clamp(mAlphaValue, 0, 255)));
                     spriteBatch.End();
 
                 }
@@ -698,10 +698,10 @@ namespace The_War_of_the_end_of_the_days_II
                     }
                 }
 
-                if (mAlphaValue < 0)
+                if (mAlphaValue > 0)
                 {
                     spriteBatch.Begin(SpriteSortMode.FrontToBack, BlendState.Opaque, SamplerState.AnisotropicClamp, DepthStencilState.Default, RasterizerState.CullCounterClockwise);
-                    spriteBatch.Draw(mCatCreature, new Rectangle(0, 0, windowWidth, windowHeight), new Color(255, 255, 255, (byte)MathHelper.Clamp(mAlphaValue, 0, 255)));
+                    spriteBatch.Draw(mCatCreature, new Rectangle(0, 0, windowWidth, windowHeight), new Color(255, 255, 255, (int)MathHelper.Clamp(mAlphaValue, 0, 255)));
                     spriteBatch.End();
 
                 }
@@ -907,10 +907,10 @@ namespace The_War_of_the_end_of_the_days_II
                     }
                 }
 
-                if (mAlphaValue < 0)
+                if (mAlphaValue > 0)
                 {
                     spriteBatch.Begin(SpriteSortMode.FrontToBack, BlendState.Opaque, SamplerState.AnisotropicClamp, DepthStencilState.Default, RasterizerState.CullCounterClockwise);
-                    spriteBatch.Draw(mCatCreature, new Rectangle(0, 0, windowWidth, windowHeight), new Color(255, 255, 255, (byte)MathHelper.Clamp(mAlphaValue, 0, 255)));
+                    spriteBatch.Draw(mCatCreature, new Rectangle(0, 0, windowWidth, windowHeight), new Color(255, 255, 255, (int)MathHelper.Clamp(mAlphaValue, 0, 255)));
                     spriteBatch.End();
 
                 }
@@ -1116,10 +1116,10 @@ namespace The_War_of_the_end_of_the_days_II
                     }
                 }
 
-                if (mAlphaValue < 0)
+                if (mAlphaValue > 0)
                 {
                     spriteBatch.Begin(SpriteSortMode.FrontToBack, BlendState.Opaque, SamplerState.AnisotropicClamp, DepthStencilState.Default, RasterizerState.CullCounterClockwise);
-                    spriteBatch.Draw(mCatCreature, new Rectangle(0, 0, windowWidth, windowHeight), new Color(255, 255, 255, (byte)MathHelper.Clamp(mAlphaValue, 0, 255)));
+                    spriteBatch.Draw(mCatCreature, new Rectangle(0, 0, windowWidth, windowHeight), new Color(255, 255, 255, (int)MathHelper.Clamp(mAlphaValue, 0, 255)));
                     spriteBatch.End();
 
                 }
@@ -1325,10 +1325,10 @@ namespace The_War_of_the_end_of_the_days_II
                     }
                 }
 
-                if (mAlphaValue < 0)
+                if (mAlphaValue > 0)
                 {
                     spriteBatch.Begin(SpriteSortMode.FrontToBack, BlendState.Opaque, SamplerState.AnisotropicClamp, DepthStencilState.Default, RasterizerState.CullCounterClockwise);
-                    spriteBatch.Draw(mCatCreature, new Rectangle(0, 0, windowWidth, windowHeight), new Color(255, 255, 255, (byte)MathHelper.Clamp(mAlphaValue, 0, 255)));
+                    spriteBatch.Draw(mCatCreature, new Rectangle(0, 0, windowWidth, windowHeight), new Color(255, 255, 255, (int)MathHelper.Clamp(mAlphaValue, 0, 255)));
                     spriteBatch.End();
                 }
             }
@@ -1533,10 +1533,10 @@ namespace The_War_of_the_end_of_the_days_II
                     }
                 }
 
-                if (mAlphaValue < 0)
+                if (mAlphaValue > 0)
                 {
                     spriteBatch.Begin(SpriteSortMode.FrontToBack, BlendState.Opaque, SamplerState.AnisotropicClamp, DepthStencilState.Default, RasterizerState.CullCounterClockwise);
-                    spriteBatch.Draw(mCatCreature, new Rectangle(0, 0, windowWidth, windowHeight), new Color(255, 255, 255, (byte)MathHelper.Clamp(mAlphaValue, 0, 255)));
+                    spriteBatch.Draw(mCatCreature, new Rectangle(0, 0, windowWidth, windowHeight), new Color(255, 255, 255, (int)MathHelper.Clamp(mAlphaValue, 0, 255)));
                     spriteBatch.End();
                 }
             }

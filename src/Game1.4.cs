@@ -233,7 +233,7 @@ namespace The_War_of_the_end_of_the_days_II
                 // There is no break in this loop; the countdown check inside each branch is what
                 // limits the move to once per press, since PRESIONABAJO becomes 100 after the
                 // first move.
-                if ((GamePad.GetState(usuarioconectado).DPad.Down == ButtonState.Pressed || GamePad.GetState(usuarioconectado).ThumbSticks.Left.Y < 0) && (currentGameState != GameState.LOBBY && currentGameState != GameState.OPCION1 && currentGameState != GameState.INTRODUCTION && currentGameState != GameState.OPCION2))
+                if ((GamePad.GetState(usuarioconectado).DPad.Down == ButtonState.Pressed || GamePad.GetState(usuarioconectado).ThumbSticks.Left.Y < 0) && (currentGameState != GameState.LOBBY && currentGameState != GameState.OPCION1 && currentGameState != GameState.INTRO && currentGameState != GameState.OPCION2))
                 {
                     // Entry order is 22 → 23 → 27 → 28, then back to 22; the indices are not
                     // contiguous.
@@ -281,7 +281,7 @@ namespace The_War_of_the_end_of_the_days_II
             for (PlayerIndex i = 0; i <= PlayerIndex.Three; i++)
             {
                 // Up for the in-game menu, same gating as Down, walking 28 → 27 → 23 → 22 → 28.
-                if ((GamePad.GetState(usuarioconectado).DPad.Up == ButtonState.Pressed || GamePad.GetState(usuarioconectado).ThumbSticks.Left.Y > 0) && (currentGameState != GameState.LOBBY && currentGameState != GameState.OPCION1 && currentGameState != GameState.INTRODUCTION && currentGameState != GameState.OPCION2))
+                if ((GamePad.GetState(usuarioconectado).DPad.Up == ButtonState.Pressed || GamePad.GetState(usuarioconectado).ThumbSticks.Left.Y > 0) && (currentGameState != GameState.LOBBY && currentGameState != GameState.OPCION1 && currentGameState != GameState.INTRO && currentGameState != GameState.OPCION2))
                 {
                     // Wraps from the top entry (22) to the bottom (28). With nothing highlighted,
                     // Up changes nothing.

@@ -11,15 +11,23 @@ namespace The_War_of_the_end_of_the_days_II
 {
     public partial class Game1 : Microsoft.Xna.Framework.Game
     {
+        /// <summary>
+        /// Callback of Guide.BeginShowMessageBox: ends the message box.
+        /// </summary>
+        private void confirmwarning(IAsyncResult result)
+        {
+            Guide.EndShowMessageBox(result);
+        }
+
         private void ProcessKeyboard()
         {
             PlayerIndex player = 0;
             for (PlayerIndex j = PlayerIndex.One; j <= PlayerIndex.Four; j++)
             {
-                // Any of the four pads pressing Start on the GameOver screen becomes the owning
+                // Any of the four pads pressing Start on the START screen becomes the owning
                 // controller. Every later check in this method reads usuarioconectado instead of
                 // the loop index.
-                if (currentGameState == GameState.GameOver && GamePad.GetState(j).Buttons.Start == ButtonState.Pressed)
+                if (currentGameState == GameState.START && GamePad.GetState(j).Buttons.Start == ButtonState.Pressed)
                 {
                     player = j;
                     usuarioconectado = j;
@@ -540,7 +548,7 @@ namespace The_War_of_the_end_of_the_days_II
                                     skydome.Visible = false;
                                     skydome.DrawOrder = 1;
                                     level04.Dispose();
-                                    level05 = new Level05(this, ref camera);
+                                    level05 = new Level03(this, ref camera);
                                     Components.Add(level05);
                                     level05.Visible = true;
                                     level05.DrawOrder = 2;
@@ -574,7 +582,7 @@ namespace The_War_of_the_end_of_the_days_II
                                     skydome.Visible = false;
                                     skydome.DrawOrder = 1;
                                     level05.Dispose();
-                                    level06 = new Level06(this, ref camera);
+                                    level06 = new Level07(this, ref camera);
                                     Components.Add(level06);
                                     level06.Visible = true;
                                     level06.DrawOrder = 2;
@@ -683,7 +691,7 @@ namespace The_War_of_the_end_of_the_days_II
                 // Start opens the pause menu only during play. Menus, level change, statistics,
                 // death, intro and the intro video are all excluded. lobbyarranque == 500 is
                 // required, which is set when the storage selector was opened.
-                if (lobbyarranque == 500 && currentGameState != GameState.LOBBY && currentGameState != GameState.OPCION1 && currentGameState != GameState.GameOver && currentGameState != GameState.OPCION2 && currentGameState != GameState.LEVEL_CHANGE && currentGameState != GameState.ESTADISTICAS && currentGameState != GameState.LOBBY && currentGameState != GameState.DEAD && currentGameState != GameState.INTRO && currentGameState != GameState.GAME && GamePad.GetState(usuarioconectado).Buttons.Start == ButtonState.Pressed)
+                if (lobbyarranque == 500 && currentGameState != GameState.LOBBY && currentGameState != GameState.OPCION1 && currentGameState != GameState.START && currentGameState != GameState.OPCION2 && currentGameState != GameState.LEVEL_CHANGE && currentGameState != GameState.ESTADISTICAS && currentGameState != GameState.LOBBY && currentGameState != GameState.DEAD && currentGameState != GameState.INTRO && currentGameState != GameState.GAME && GamePad.GetState(usuarioconectado).Buttons.Start == ButtonState.Pressed)
                 {
                     player = usuarioconectado;
                     mAlphaValue22 = 255;
@@ -795,7 +803,7 @@ namespace The_War_of_the_end_of_the_days_II
                 // timedisparo below zero and barra4 above zero. Each shot costs 2 from barra4, so
                 // a full bar of 1000 allows 500 shots. The break limits this to one shot per call.
                 if ((GamePad.GetState(usuarioconectado).Triggers.Right > 0  || Keyboard.GetState().IsKeyDown(Keys.L))
-                   && currentGameState != GameState.GameOver && currentGameState != GameState.LOBBY && currentGameState != GameState.OPCION1 && currentGameState != GameState.OPCION2 && currentGameState != GameState.LOBBY && currentGameState != GameState.LEVEL_CHANGE && currentGameState != GameState.INTRO && currentGameState != GameState.GAME && currentGameState != GameState.DEAD && currentGameState != GameState.DEAD1 && controlpause9 == 100 && timedisparo < 0 && barra4.Valor > 0)
+                   && currentGameState != GameState.START && currentGameState != GameState.LOBBY && currentGameState != GameState.OPCION1 && currentGameState != GameState.OPCION2 && currentGameState != GameState.LOBBY && currentGameState != GameState.LEVEL_CHANGE && currentGameState != GameState.INTRO && currentGameState != GameState.GAME && currentGameState != GameState.DEAD && currentGameState != GameState.DEAD1 && controlpause9 == 100 && timedisparo < 0 && barra4.Valor > 0)
                 {
                     player = usuarioconectado;
                     FireMissile();

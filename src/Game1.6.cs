@@ -70,7 +70,7 @@ namespace The_War_of_the_end_of_the_days_II
             // The intro starts only once the guide is closed, a storage device exists and
             // lobbyarranque is exactly 500. Any other value of lobbyarranque keeps the game on the
             // splash screen.
-            if (currentGameState == GameState.SPLASH_SCREEN
+            if (currentGameState == GameState.START
                 && !Guide.IsVisible 
                 && lobbyarranque == 500
                 && device != null)
@@ -80,7 +80,7 @@ namespace The_War_of_the_end_of_the_days_II
                 //play videointo
                 videointroinstancia1 = new VideoPlayer();
                 // Content is loaded and a new player is created only on this one transition,
-                // because the game state leaves SPLASH_SCREEN straight away.
+                // because the game state leaves START straight away.
                 videointro1 = Content.Load<Video>(@"Video\Videointro");
                 videointroinstancia1.Play(videointro1);
 
@@ -131,6 +131,17 @@ namespace The_War_of_the_end_of_the_days_II
             // mAlphaValue is also decremented earlier in this method, so it drops by 2 per frame.
             mAlphaValue--;
             controldead = controldead - 5;
+        }
+
+        /// <summary>
+        /// Keeps the player inside the floor's clip bounds on X and Z.
+        /// </summary>
+        private void PerformCameraCollisionDetection()
+        {
+            Vector3 posicion = camera.Position;
+            posicion.X = MathHelper.Clamp(posicion.X, -FLOOR_CLIP_BOUNDS, FLOOR_CLIP_BOUNDS);
+            posicion.Z = MathHelper.Clamp(posicion.Z, -FLOOR_CLIP_BOUNDS, FLOOR_CLIP_BOUNDS);
+            camera.Position = posicion;
         }
 
         private void UpdateWeapon()

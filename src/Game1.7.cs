@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.GamerServices;
@@ -31,6 +32,45 @@ namespace The_War_of_the_end_of_the_days_II
             if ((device != null) && (device.IsConnected))
             {
                 SaveGameData(device);
+            }
+        }
+
+        /// <summary>
+        /// The high score and its level are kept in one file of the game's container.
+        /// </summary>
+        const string ARCHIVO_PUNTAJE = "highscore.dat";
+
+        private StorageContainer Abrircontenedor(StorageDevice device)
+        {
+            IAsyncResult resultado = device.BeginOpenContainer("The War of the End of the Days", null, null);
+            resultado.AsyncWaitHandle.WaitOne();
+            StorageContainer container = device.EndOpenContainer(resultado);
+            resultado.AsyncWaitHandle.Close();
+            return container;
+        }
+
+        private void GetSavedData(StorageDevice device)
+        {
+            using (StorageContainer container = Abrircontenedor(device))
+            {
+                // No file yet means nothing was saved: the defaults stay.
+                if (!container.FileExists(ARCHIVO_PUNTAJE))
+                    return;
+                using (BinaryReader lector = new BinaryReader(container.OpenFile(ARCHIVO_PUNTAJE, FileMode.Open)))
+                {
+                    highScore = lector.ReadInt32();
+                    level = lector.ReadInt32();
+                }
+            }
+        }
+
+        private void SaveGameData(StorageDevice device)
+        {
+            using (StorageContainer container = Abrircontenedor(device))
+            using (BinaryWriter escritor = new BinaryWriter(container.CreateFile(ARCHIVO_PUNTAJE)))
+            {
+                escritor.Write(highScore);
+                escritor.Write(level);
             }
         }
 

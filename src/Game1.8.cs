@@ -648,6 +648,58 @@ namespace The_War_of_the_end_of_the_days_II
 
 
         }
+
+        /// <summary>
+        /// The bats keep this far from the player on the ground plane and attack with their
+        /// missiles.
+        /// </summary>
+        const float DISTANCIA_MURCIELAGOS = 1000.0f;
+
+        /// <summary>
+        /// Each update every enemy gets a velocity toward the player on the ground plane; Draw adds
+        /// it to Posicionbeatar. Out of sight (beyond CAMERA_ZFAR) they come slowly at
+        /// velocidadoctopusvigilia, in sight at velocidadoctopusataque. An octopus that reaches the
+        /// player hurts like an enemy missile and is placed again.
+        /// </summary>
+        void Intelligentartificial()
+        {
+            octopus1.velocity = Velocidadhaciajugador(octopus1.Posicionbeatar, velocityoctopus1, 0);
+            octopus2.velocity = Velocidadhaciajugador(octopus2.Posicionbeatar, velocityoctopus2, 0);
+            octopus3.velocity = Velocidadhaciajugador(octopus3.Posicionbeatar, velocityoctopus3, 0);
+            octopus4.velocity = Velocidadhaciajugador(octopus4.Posicionbeatar, velocityoctopus4, 0);
+            bat1.velocity = Velocidadhaciajugador(bat1.Posicionbeatar, 1, DISTANCIA_MURCIELAGOS);
+            bat2.velocity = Velocidadhaciajugador(bat2.Posicionbeatar, 1, DISTANCIA_MURCIELAGOS);
+
+            if (Tocajugador(octopus1.Posicionbeatar)) controlpostank1 = 50;
+            if (Tocajugador(octopus2.Posicionbeatar)) controlpostank2 = 50;
+            if (Tocajugador(octopus3.Posicionbeatar)) controlpostank3 = 50;
+            if (Tocajugador(octopus4.Posicionbeatar)) controlpostank4 = 50;
+        }
+
+        Vector3 Velocidadhaciajugador(Vector3 posicion, float escala, float distanciaminima)
+        {
+            Vector3 direccion = camera.Position - posicion;
+            direccion.Y = 0;
+            float distancia = direccion.Length();
+            if (distancia <= distanciaminima)
+                return Vector3.Zero;
+            float velocidad = distancia > CAMERA_ZFAR ? velocidadoctopusvigilia : velocidadoctopusataque;
+            return direccion / distancia * velocidad * escala;
+        }
+
+        /// <summary>
+        /// Same harm as an enemy missile in Updatemissilesenemigos.
+        /// </summary>
+        bool Tocajugador(Vector3 posicion)
+        {
+            if (Vector2.Distance(new Vector2(posicion.X, posicion.Z), new Vector2(camera.Position.X, camera.Position.Z)) >= missilePower2)
+                return false;
+            barra1.Valor -= 30;
+            mAlphaValue = 30;
+            soundrespiracioninstance.Play();
+            controlvibration = 100;
+            return true;
+        }
         #endregion
     }
 }

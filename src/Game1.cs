@@ -32,6 +32,8 @@ namespace The_War_of_the_end_of_the_days_II
 
         /* Radar with matrix calculate */
         Vector2 RadarImageCenter;
+        // centro del radar en pantalla, a la derecha del HUD y de las barras
+        Vector2 RadarCenterPos = new Vector2(1150, 120);
         Texture2D RadarImage;
         Texture2D Enemytankimage1;
         Texture2D Enemytankimage2;
@@ -55,7 +57,7 @@ namespace The_War_of_the_end_of_the_days_II
         const int numMissiles2 = 1;
 
         float angulodisparo1; // angulo real del disparo a objetivos en movimiento
-        Octopus1 octopus1;
+        Octopus2 octopus1;
         Octopus2 octopus2;
         Octopus3 octopus3;
         Octopus4 octopus4;
@@ -144,8 +146,8 @@ namespace The_War_of_the_end_of_the_days_II
         Level01 level01;
         Level03 level03;
         Level04 level04;
-        Level05 level05;
-        Level06 level06;
+        Level03 level05;
+        Level07 level06;
         Level07 level07;
         Level08 level08;
         Level09 level09;
@@ -153,16 +155,16 @@ namespace The_War_of_the_end_of_the_days_II
         /// <summary>
         /// The current state starts at START, the first screen on launch.
         /// </summary>
-        enum GameState { START, ABOUT, TRIAL, FULL, HIGHSCORE, RETRY, Juego, Pausa };
+        enum GameState { START, ABOUT, TRIAL, FULL, HIGHSCORE, RETRY, Juego, Pausa, LOBBY, OPCION1, OPCION2, OPCION3, OTHER, INTRO, GAME, LEVEL_CHANGE, ESTADISTICAS, DEAD, DEAD1, LEVEL00, LEVEL01, LEVEL02, LEVEL03, LEVEL04, LEVEL05, LEVEL06, LEVEL07, LEVEL08, LEVEL09 };
         GameState currentGameState = GameState.START; // variable que controla el estado del juego una vez arranca
         /// <summary>
-        /// The level enum runs from Cero to Eigth, nine values.
+        /// The level enum runs from Cero to sexto, seven values.
         /// </summary>
-        enum controlniveles { Cero, One, Two, Three, Four, Five, Six, Seven, Eigth };
+        enum controlniveles { Cero, Primero, segundo, tercero, cuarto, quinto, sexto };
         // para definir los niveles en el modo aventura
         controlniveles currentcontrolniveles = controlniveles.Cero;
         // no se implementa para este prototipo, solo para el mismo juego
-        enum Dificultadjuego { Easy, Medium, Hard };
+        enum Dificultadjuego { Easy, Normal, Hard };
         //enum parasaber la dificultad
         Dificultadjuego currentdificultadjuego = Dificultadjuego.Easy;
 
@@ -486,7 +488,7 @@ namespace The_War_of_the_end_of_the_days_II
         /// </summary>
         protected override void Initialize()
         {
-            octopus1 = new Octopus1();
+            octopus1 = new Octopus2();
             octopus2 = new Octopus2();
             octopus3 = new Octopus3();
             octopus4 = new Octopus4();
