@@ -5,7 +5,7 @@ using Microsoft.Xna.Framework.Input;
 
 namespace The_War_of_the_end_of_the_days_II
 {
-    public class Level00 : DrawableGameComponent
+    public class Level00 : Nivel
     {
 
         Model Modelo;

@@ -13,7 +13,7 @@ namespace The_War_of_the_end_of_the_days_II
     /// <summary>
     /// Draws one level model under two directional lights whose colors pulse slowly.
     /// </summary>
-    public class Level01 : DrawableGameComponent
+    public class Level01 : Nivel
     {
         Model Modelo;
         FirstPersonCamera camera;

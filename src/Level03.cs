@@ -15,7 +15,7 @@ namespace The_War_of_the_end_of_the_days_II
     /// <summary>
     /// Draws one level model under a single fixed white directional light.
     /// </summary>
-    public class Level03 : DrawableGameComponent
+    public class Level03 : Nivel
     {
         Model Modelo;
         FirstPersonCamera camera;

@@ -16,7 +16,7 @@ namespace The_War_of_the_end_of_the_days_II
     /// Draws one level model under two directional lights, the second of which pulses in brightness
     /// over time.
     /// </summary>
-    public class Level04 : DrawableGameComponent
+    public class Level04 : Nivel
     {
         Model Modelo;
         FirstPersonCamera camera;

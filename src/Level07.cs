@@ -7,7 +7,7 @@ namespace The_War_of_the_end_of_the_days_II
     /// <summary>
     /// Level scenery lit by one white directional light whose direction follows the camera.
     /// </summary>
-    public class Level07 : DrawableGameComponent
+    public class Level07 : Nivel
     {
         Model Modelo;
         FirstPersonCamera camera;

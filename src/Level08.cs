@@ -7,7 +7,7 @@ namespace The_War_of_the_end_of_the_days_II
     /// <summary>
     /// Level scenery lit by two fixed directional lights whose brightness follows mAlphaValue12.
     /// </summary>
-    public class Level08 : DrawableGameComponent
+    public class Level08 : Nivel
     {
         Model Modelo;
         FirstPersonCamera camera;

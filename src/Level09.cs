@@ -8,7 +8,7 @@ namespace The_War_of_the_end_of_the_days_II
     /// Level scenery drawn with two fixed directional lights whose diffuse brightness follows
     /// mAlphaValue12.
     /// </summary>
-    public class Level09 : DrawableGameComponent
+    public class Level09 : Nivel
     {
         Model Modelo;
         FirstPersonCamera camera;
