@@ -19,7 +19,7 @@ namespace The_War_of_the_end_of_the_days_II
         protected override void InitializeSettings(ParticleSettings settings)
         {
             settings.TextureName = "explosion";
-            settings.MaxParticles = 100;
+            settings.MaxParticles = 250;
             settings.Duration = TimeSpan.FromSeconds(2);
             settings.DurationRandomness = 1;
 

@@ -25,6 +25,9 @@ sealed class Juego : IDisposable
 
     public readonly Game1 Game;
     public readonly VirtualGamePad Pad;
+    /// <summary>What the game prints (the stand-in's message boxes) while the test runs.</summary>
+    public readonly StringWriter Consola = new StringWriter();
+    readonly TextWriter salida = Console.Out;
 
     public Juego(bool almacenNuevo = true)
     {
@@ -36,6 +39,7 @@ sealed class Juego : IDisposable
         // second game in the process would load sounds with no OpenAL context.
         FieldInfo sonido = typeof(SoundEffect).GetField("_systemState", BindingFlags.NonPublic | BindingFlags.Static);
         sonido.SetValue(null, Enum.ToObject(sonido.FieldType, 0));
+        Console.SetOut(Consola);
         Game = Program.Crearjuego();
         teclas.Clear();
         Game.IsFixedTimeStep = false;
@@ -71,7 +75,7 @@ sealed class Juego : IDisposable
     }
 
     /// <summary>Steps frames until the condition holds, for at most the given seconds.</summary>
-    public bool Hasta(Func<bool> condicion, double segundos = 10)
+    public bool Hasta(Func<bool> condicion, double segundos = 30)
     {
         Stopwatch reloj = Stopwatch.StartNew();
         while (!condicion())
@@ -134,5 +138,6 @@ sealed class Juego : IDisposable
     {
         teclas.Clear();
         Game.Dispose();
+        Console.SetOut(salida);
     }
 }

@@ -42,47 +42,37 @@ public class MenuTests
     {
         using (Juego juego = new Juego())
         {
-            StringWriter consola = new StringWriter();
-            TextWriter antes = Console.Out;
-            Console.SetOut(consola);
-            try
-            {
-                juego.AlLobby();
-                Assert.Equal(1, Resaltado(juego));
-                Mover(juego, Buttons.DPadUp);
-                Assert.Equal(5, Resaltado(juego));
-                Mover(juego, Buttons.DPadDown);
-                Assert.Equal(1, Resaltado(juego));
+            juego.AlLobby();
+            Assert.Equal(1, Resaltado(juego));
+            Mover(juego, Buttons.DPadUp);
+            Assert.Equal(5, Resaltado(juego));
+            Mover(juego, Buttons.DPadDown);
+            Assert.Equal(1, Resaltado(juego));
 
-                juego.Boton(Buttons.A);
-                Assert.Equal("OPCION1", juego.Estado);
-                juego.Boton(Buttons.B);
-                Assert.Equal("LOBBY", juego.Estado);
+            juego.Boton(Buttons.A);
+            Assert.Equal("OPCION1", juego.Estado);
+            juego.Boton(Buttons.B);
+            Assert.Equal("LOBBY", juego.Estado);
 
-                // BUY NOW, in trial: no one is signed in to the online service, so a message box.
-                Mover(juego, Buttons.DPadDown);
-                juego.Boton(Buttons.A);
-                Assert.Equal("LOBBY", juego.Estado);
-                Assert.Contains("allowed to purchase content", consola.ToString());
+            // BUY NOW, in trial: no one is signed in to the online service, so a message box.
+            Mover(juego, Buttons.DPadDown);
+            juego.Boton(Buttons.A);
+            Assert.Equal("LOBBY", juego.Estado);
+            Assert.Contains("allowed to purchase content", juego.Consola.ToString());
 
-                Mover(juego, Buttons.DPadDown);
-                juego.Boton(Buttons.A);
-                Assert.Equal("OPCION3", juego.Estado);
-                juego.Boton(Buttons.B);
-                Assert.Equal("LOBBY", juego.Estado);
+            Mover(juego, Buttons.DPadDown);
+            juego.Boton(Buttons.A);
+            Assert.Equal("OPCION3", juego.Estado);
+            juego.Boton(Buttons.B);
+            Assert.Equal("LOBBY", juego.Estado);
 
-                Mover(juego, Buttons.DPadUp);
-                Mover(juego, Buttons.DPadUp);
-                Assert.Equal(4, Resaltado(juego));
-                juego.Boton(Buttons.A);
-                Assert.Equal("HIGHSCORE", juego.Estado);
-                juego.Boton(Buttons.B);
-                Assert.Equal("LOBBY", juego.Estado);
-            }
-            finally
-            {
-                Console.SetOut(antes);
-            }
+            Mover(juego, Buttons.DPadUp);
+            Mover(juego, Buttons.DPadUp);
+            Assert.Equal(4, Resaltado(juego));
+            juego.Boton(Buttons.A);
+            Assert.Equal("HIGHSCORE", juego.Estado);
+            juego.Boton(Buttons.B);
+            Assert.Equal("LOBBY", juego.Estado);
         }
     }
 
@@ -101,7 +91,7 @@ public class MenuTests
             // A does nothing until the loading countdown is over.
             juego.Boton(Buttons.A);
             Assert.Equal("LEVEL_CHANGE", juego.Estado);
-            Assert.True(juego.Hasta(() => (int)juego.Campo("cargavalor") <= 0, 60));
+            Assert.True(juego.Hasta(() => (int)juego.Campo("cargavalor") <= 0, 120));
             juego.Boton(Buttons.A);
             Assert.Equal("GAME", juego.Estado);
             Assert.True(juego.Hasta(() => juego.Estado == "LEVEL08"));

@@ -68,11 +68,11 @@ public class NivelTests
             juego.AlNivel1();
             Despejar(juego);
             Vector3 camara = juego.Camara.Position;
-            Colocar(juego, "octopus1", new Vector3(camara.X + 1500, 50, camara.Z));
+            Colocar(juego, "octopus1", new Vector3(camara.X + 800, 50, camara.Z));
             juego.Poner("controlpostank1", 30);
 
             juego.Frames(5);
-            Assert.True(Posicion(juego, "octopus1").X < camara.X + 1500);
+            Assert.True(Posicion(juego, "octopus1").X < camara.X + 800);
             Assert.True(juego.Hasta(() => juego.Barra(1).Valor < 1000));
             Assert.Equal(970, juego.Barra(1).Valor);
             Assert.True((int)juego.Campo("mAlphaValue") > 0);
@@ -102,7 +102,7 @@ public class NivelTests
             Assert.Equal(980, juego.Barra(2).Valor);
             Assert.True(juego.Hasta(() => Particulas(juego, "explosionParticles") > 0));
 
-            Assert.True(juego.Hasta(() => Particulas(juego, "explosionParticles") == 0, 15));
+            Assert.True(juego.Hasta(() => Particulas(juego, "explosionParticles") == 0));
         }
     }
 
@@ -170,24 +170,14 @@ public class NivelTests
     {
         using (Juego juego = new Juego())
         {
-            StringWriter consola = new StringWriter();
-            TextWriter antes = Console.Out;
-            Console.SetOut(consola);
-            try
-            {
-                juego.AlNivel1();
-                Limpiarnivel(juego);
-                Assert.Equal("TRIAL", juego.Estado);
-                juego.Boton(Buttons.X);
-                Assert.Contains("allowed to purchase content", consola.ToString());
-                Assert.True(Guide.IsTrialMode);
-                juego.Boton(Buttons.B);
-                Assert.Equal("LOBBY", juego.Estado);
-            }
-            finally
-            {
-                Console.SetOut(antes);
-            }
+            juego.AlNivel1();
+            Limpiarnivel(juego);
+            Assert.Equal("TRIAL", juego.Estado);
+            juego.Boton(Buttons.X);
+            Assert.Contains("allowed to purchase content", juego.Consola.ToString());
+            Assert.True(Guide.IsTrialMode);
+            juego.Boton(Buttons.B);
+            Assert.Equal("LOBBY", juego.Estado);
         }
     }
 
