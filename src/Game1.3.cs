@@ -1765,7 +1765,7 @@ namespace The_War_of_the_end_of_the_days_II
                 spriteBatch.End();
 
                 spriteBatch.Begin(SpriteSortMode.BackToFront, BlendState.AlphaBlend);
-                string _score = "HIGHSCORE: " + camera.Position.X;
+                string _score = "HIGHSCORE: " + highScore;
                 spriteBatch.DrawString(spritefontmenu, _score, new Vector2((windowWidth / 2) - 200, (windowHeight / 2) - 60), Color.Green);
                 string _back = "Press B to go Back...: ";
                 spriteBatch.DrawString(spritefontmenu, _back, new Vector2((windowWidth / 2) - 170, (windowHeight / 2)), Color.Green);

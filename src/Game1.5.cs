@@ -54,9 +54,10 @@ namespace The_War_of_the_end_of_the_days_II
                             videointro = new TimeSpan(0, 0, 0);
                         }
                     }
-                    else
+                    else if (!Guide.IsVisible)
                     {
-                        // Display the 'Guide UI' asking the user to sign in.
+                        // Display the 'Guide UI' asking the user to sign in, unless it is already
+                        // open: the Guide accepts only one request at a time.
                         Guide.ShowSignIn(1, false);
                         controlstorage = 200;
                     }
@@ -516,7 +517,7 @@ namespace The_War_of_the_end_of_the_days_II
                                     Components.Add(level04);
                                     level04.Visible = true;
                                     level04.DrawOrder = 2;
-                                    nivel03soundinstance.Play();
+                                    nivel04soundinstance.Play();
                                     arranquegame = true;
                                     controlpostank1 = 50;
                                     controlpostank2 = 50;
@@ -552,7 +553,7 @@ namespace The_War_of_the_end_of_the_days_II
                                     Components.Add(level05);
                                     level05.Visible = true;
                                     level05.DrawOrder = 2;
-                                    nivel04soundinstance.Play();
+                                    nivel05soundinstance.Play();
                                     arranquegame = true;
                                     controlpostank1 = 50;
                                     controlpostank2 = 50;
@@ -586,7 +587,7 @@ namespace The_War_of_the_end_of_the_days_II
                                     Components.Add(level06);
                                     level06.Visible = true;
                                     level06.DrawOrder = 2;
-                                    nivel05soundinstance.Play();
+                                    nivel06soundinstance.Play();
                                     arranquegame = true;
                                     camera.Position = new Vector3(0f, CAMERA_PLAYER_EYE_HEIGHT, 0f);
                                     controlpostank1 = 50;
@@ -616,9 +617,9 @@ namespace The_War_of_the_end_of_the_days_II
                 }
 
                 // When the resume entry is chosen, pause and Guide-pause flags are cleared and the
-                // current level's music is resumed. The state-to-sound pairing here is not the
-                // same as in the resume loop further down.
-                if (paused = (mAlphaValue22 == 255 && controlpause9 == 200 && GamePad.GetState(usuarioconectado).Buttons.A == ButtonState.Pressed))
+                // current level's music, stopped by the pause, starts again (Resume plays a stopped
+                // instance), paired as in the resume loop further down.
+                if (mAlphaValue22 == 255 && controlpause9 == 200 && GamePad.GetState(usuarioconectado).Buttons.A == ButtonState.Pressed)
                 {
                     // Resume the game.  
                     controlpause9 = 100;
@@ -628,19 +629,19 @@ namespace The_War_of_the_end_of_the_days_II
                     controlpause8 = 100;
                     arranquegame = true;
                     if (currentGameState == GameState.LEVEL00)
-                        nivel00soundinstance.Resume();
+                        nivel02soundinstance.Resume();
                     if (currentGameState == GameState.LEVEL01)
-                        nivel01soundinstance.Resume();
+                        nivel03soundinstance.Resume();
                     if (currentGameState == GameState.LEVEL02)
                         nivel02soundinstance.Resume();
                     if (currentGameState == GameState.LEVEL03)
                         nivel03soundinstance.Resume();
                     if (currentGameState == GameState.LEVEL04)
-                        nivel07soundinstance.Resume();
-                    if (currentGameState == GameState.LEVEL05)
                         nivel04soundinstance.Resume();
-                    if (currentGameState == GameState.LEVEL06)
+                    if (currentGameState == GameState.LEVEL05)
                         nivel05soundinstance.Resume();
+                    if (currentGameState == GameState.LEVEL06)
+                        nivel06soundinstance.Resume();
                     if (currentGameState == GameState.LEVEL07)
                         nivel07soundinstance.Resume();
                 }
@@ -648,7 +649,7 @@ namespace The_War_of_the_end_of_the_days_II
                 // When the quit-to-lobby entry is chosen, the active level component is disposed
                 // before the state changes, so it does not stay in Components. All level music is
                 // stopped and the menu music restarts.
-                if (paused = ((mAlphaValue23 == 255 && controlpause9 == 200) && (GamePad.GetState(usuarioconectado).Buttons.A == ButtonState.Pressed)))
+                if ((mAlphaValue23 == 255 && controlpause9 == 200) && (GamePad.GetState(usuarioconectado).Buttons.A == ButtonState.Pressed))
                 {
                     if (currentGameState == GameState.LEVEL00)
                         level00.Dispose();
@@ -689,9 +690,9 @@ namespace The_War_of_the_end_of_the_days_II
             for (PlayerIndex i = PlayerIndex.One; i <= PlayerIndex.Four; i++)
             {
                 // Start opens the pause menu only during play. Menus, level change, statistics,
-                // death, intro and the intro video are all excluded. lobbyarranque == 500 is
+                // death, the trial screen, intro and the intro video are all excluded. lobbyarranque == 500 is
                 // required, which is set when the storage selector was opened.
-                if (lobbyarranque == 500 && currentGameState != GameState.LOBBY && currentGameState != GameState.OPCION1 && currentGameState != GameState.START && currentGameState != GameState.OPCION2 && currentGameState != GameState.LEVEL_CHANGE && currentGameState != GameState.ESTADISTICAS && currentGameState != GameState.LOBBY && currentGameState != GameState.DEAD && currentGameState != GameState.INTRO && currentGameState != GameState.GAME && GamePad.GetState(usuarioconectado).Buttons.Start == ButtonState.Pressed)
+                if (lobbyarranque == 500 && currentGameState != GameState.LOBBY && currentGameState != GameState.OPCION1 && currentGameState != GameState.START && currentGameState != GameState.OPCION2 && currentGameState != GameState.LEVEL_CHANGE && currentGameState != GameState.ESTADISTICAS && currentGameState != GameState.LOBBY && currentGameState != GameState.DEAD && currentGameState != GameState.INTRO && currentGameState != GameState.GAME && currentGameState != GameState.DEAD1 && currentGameState != GameState.HIGHSCORE && currentGameState != GameState.OPCION3 && currentGameState != GameState.OTHER && currentGameState != GameState.TRIAL && GamePad.GetState(usuarioconectado).Buttons.Start == ButtonState.Pressed)
                 {
                     player = usuarioconectado;
                     mAlphaValue22 = 255;
@@ -803,7 +804,7 @@ namespace The_War_of_the_end_of_the_days_II
                 // timedisparo below zero and barra4 above zero. Each shot costs 2 from barra4, so
                 // a full bar of 1000 allows 500 shots. The break limits this to one shot per call.
                 if ((GamePad.GetState(usuarioconectado).Triggers.Right > 0  || Keyboard.GetState().IsKeyDown(Keys.L))
-                   && currentGameState != GameState.START && currentGameState != GameState.LOBBY && currentGameState != GameState.OPCION1 && currentGameState != GameState.OPCION2 && currentGameState != GameState.LOBBY && currentGameState != GameState.LEVEL_CHANGE && currentGameState != GameState.INTRO && currentGameState != GameState.GAME && currentGameState != GameState.DEAD && currentGameState != GameState.DEAD1 && controlpause9 == 100 && timedisparo < 0 && barra4.Valor > 0)
+                   && currentGameState != GameState.START && currentGameState != GameState.LOBBY && currentGameState != GameState.OPCION1 && currentGameState != GameState.OPCION2 && currentGameState != GameState.LOBBY && currentGameState != GameState.LEVEL_CHANGE && currentGameState != GameState.INTRO && currentGameState != GameState.GAME && currentGameState != GameState.DEAD && currentGameState != GameState.DEAD1 && currentGameState != GameState.ESTADISTICAS && currentGameState != GameState.HIGHSCORE && currentGameState != GameState.OPCION3 && currentGameState != GameState.OTHER && currentGameState != GameState.TRIAL && controlpause9 == 100 && timedisparo < 0 && barra4.Valor > 0)
                 {
                     player = usuarioconectado;
                     FireMissile();

@@ -84,8 +84,8 @@ namespace The_War_of_the_end_of_the_days_II
 
 
             // Yaw and pitch are read from the camera every frame, so the light turns as the view
-            // turns. CreateFromYawPitchRoll treats its arguments as radians.
-            Matrix matrix = Matrix.CreateFromYawPitchRoll(camera.HeadingDegrees, camera.PitchDegrees, 0f);
+            // turns. CreateFromYawPitchRoll takes radians, so the camera's degrees are converted.
+            Matrix matrix = Matrix.CreateFromYawPitchRoll(MathHelper.ToRadians(camera.HeadingDegrees), MathHelper.ToRadians(camera.PitchDegrees), 0f);
 
             // The direction is normalized and then scaled, so its length is always 2.5 whatever
             // the angles are.

@@ -253,15 +253,15 @@ namespace The_War_of_the_end_of_the_days_II
             {
                 nivel03soundinstance.Stop();
             }
-            if (currentGameState == GameState.LEVEL04)
+            if (currentGameState != GameState.LEVEL04)
             {
                 nivel04soundinstance.Stop();
             }
-            if (currentGameState == GameState.LEVEL05)
+            if (currentGameState != GameState.LEVEL05)
             {
                 nivel05soundinstance.Stop();
             }
-            if (currentGameState == GameState.LEVEL06)
+            if (currentGameState != GameState.LEVEL06)
             {
                 nivel06soundinstance.Stop();
             }
@@ -303,7 +303,7 @@ namespace The_War_of_the_end_of_the_days_II
 
                 soundambiente1instance.Play();
             }
-            if (Vector3.Distance(camera.Position, bat2.Posicionbeatar) > 300 && Vector3.Distance(camera.Position, bat1.Posicionbeatar) < 800 && (currentGameState == GameState.LEVEL08 || currentGameState == GameState.LEVEL09 || currentGameState == GameState.LEVEL00 || currentGameState == GameState.LEVEL01 || currentGameState == GameState.LEVEL04 || currentGameState == GameState.LEVEL05 || currentGameState == GameState.LEVEL06))
+            if (Vector3.Distance(camera.Position, bat2.Posicionbeatar) > 300 && Vector3.Distance(camera.Position, bat2.Posicionbeatar) < 800 && (currentGameState == GameState.LEVEL08 || currentGameState == GameState.LEVEL09 || currentGameState == GameState.LEVEL00 || currentGameState == GameState.LEVEL01 || currentGameState == GameState.LEVEL04 || currentGameState == GameState.LEVEL05 || currentGameState == GameState.LEVEL06))
             {
 
                 soundambiente1instance.Play();

@@ -1,7 +1,9 @@
 using System;
 using System.Linq;
 using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.GamerServices;
+using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using The_War_of_the_end_of_the_days_II;
 using Xunit;
@@ -192,6 +194,10 @@ public class NivelTests
         }
     }
 
+    /// <summary>The level tracks (nivel00 to nivel07) that are playing.</summary>
+    static string[] Pistas(Juego juego) => Enumerable.Range(0, 8).Select(n => "nivel0" + n)
+        .Where(n => ((SoundEffectInstance)juego.Campo(n + "soundinstance")).State == SoundState.Playing).ToArray();
+
     [Fact]
     public void Clearing_levels_goes_through_the_seven_and_round_again_saving_the_high_score_shown_after_a_restart()
     {
@@ -200,13 +206,32 @@ public class NivelTests
             Guide.SetTrialModeForTests(false);
             juego.AlNivel1();
             juego.Poner("score", 4321);
-            foreach (string nivel in new[] { "LEVEL09", "LEVEL00", "LEVEL01", "LEVEL04", "LEVEL05", "LEVEL06" })
+            Assert.Equal(new[] { "nivel00" }, Pistas(juego));
+            string[] niveles = { "LEVEL09", "LEVEL00", "LEVEL01", "LEVEL04", "LEVEL05", "LEVEL06" };
+            for (int i = 0; i < niveles.Length; i++)
             {
                 Limpiarnivel(juego);
-                Assert.Equal(nivel, juego.Estado);
+                Assert.Equal(niveles[i], juego.Estado);
                 // The level left behind is no longer drawn.
                 Assert.Single(juego.Game.Components.OfType<Nivel>());
+                // Level n+1 plays its own track, nivel0n, alone; the last three play it again
+                // after a pause.
+                string[] pista = { "nivel0" + (i + 1) };
+                juego.Frames(2);
+                Assert.Equal(pista, Pistas(juego));
+                if (i >= 3)
+                {
+                    juego.Boton(Buttons.Start);
+                    juego.Boton(Buttons.A);
+                    Assert.Equal(pista, Pistas(juego));
+                }
             }
+            // The last level's light shines along the view.
+            FirstPersonCamera camara = juego.Camara;
+            camara.Rotate(90 - camara.HeadingDegrees, -camara.PitchDegrees);
+            juego.Frames(1);
+            BasicEffect efecto = (BasicEffect)((Model)Juego.Campo(juego.Campo("level06"), "Modelo")).Meshes[0].Effects[0];
+            Assert.True(Vector3.Dot(Vector3.Normalize(efecto.DirectionalLight0.Direction), Matrix.Invert(camara.ViewMatrix).Forward) > 0.99f);
             Limpiarnivel(juego);
             Assert.Equal("LEVEL09", juego.Estado);
         }
