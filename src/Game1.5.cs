@@ -628,6 +628,10 @@ namespace The_War_of_the_end_of_the_days_II
                     menupause = false;
                     controlpause8 = 100;
                     arranquegame = true;
+                    if (currentGameState == GameState.LEVEL08)
+                        nivel00soundinstance.Resume();
+                    if (currentGameState == GameState.LEVEL09)
+                        nivel01soundinstance.Resume();
                     if (currentGameState == GameState.LEVEL00)
                         nivel02soundinstance.Resume();
                     if (currentGameState == GameState.LEVEL01)

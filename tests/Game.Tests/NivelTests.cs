@@ -139,6 +139,7 @@ public class NivelTests
             juego.Boton(Buttons.A);
             Assert.Equal(100, juego.Campo("controlpause9"));
             Assert.Equal("LEVEL08", juego.Estado);
+            Assert.Equal(new[] { "nivel00" }, Pistas(juego));
 
             juego.Boton(Buttons.Start);
             for (int i = 0; i < 3; i++)
@@ -214,17 +215,14 @@ public class NivelTests
                 Assert.Equal(niveles[i], juego.Estado);
                 // The level left behind is no longer drawn.
                 Assert.Single(juego.Game.Components.OfType<Nivel>());
-                // Level n+1 plays its own track, nivel0n, alone; the last three play it again
-                // after a pause.
+                // Level n+1 plays its own track, nivel0n, alone, and again after a pause.
                 string[] pista = { "nivel0" + (i + 1) };
                 juego.Frames(2);
                 Assert.Equal(pista, Pistas(juego));
-                if (i >= 3)
-                {
-                    juego.Boton(Buttons.Start);
-                    juego.Boton(Buttons.A);
-                    Assert.Equal(pista, Pistas(juego));
-                }
+                juego.Boton(Buttons.Start);
+                Assert.Empty(Pistas(juego));
+                juego.Boton(Buttons.A);
+                Assert.Equal(pista, Pistas(juego));
             }
             // The last level's light shines along the view.
             FirstPersonCamera camara = juego.Camara;
