@@ -57,12 +57,12 @@ namespace The_War_of_the_end_of_the_days_II
                     effect.DirectionalLight0.Enabled = true;
                     // Both lights must be set on every effect of every mesh, since each
                     // BasicEffect keeps its own light state.
-                    effect.DirectionalLight0.Direction = GetMissileMuzzleVelocity();
+                    effect.DirectionalLight0.Direction = GetLightDirection();
                     effect.DirectionalLight0.DiffuseColor = Color.AliceBlue.ToVector3();
                     effect.DirectionalLight0.SpecularColor = Color.Blue.ToVector3();
 
                     effect.DirectionalLight1.Enabled = true;
-                    effect.DirectionalLight1.Direction = GetMissileMuzzleVelocity1();
+                    effect.DirectionalLight1.Direction = GetLightDirection1();
                     effect.DirectionalLight1.DiffuseColor = Color.AliceBlue.ToVector3();
                     effect.DirectionalLight1.SpecularColor = Color.Blue.ToVector3();
 
@@ -79,7 +79,7 @@ namespace The_War_of_the_end_of_the_days_II
 
         }
         //Obtiene la direccion de la luz
-        private Vector3 GetMissileMuzzleVelocity()
+        private Vector3 GetLightDirection()
         {
             // These angles are written to fields but do not feed the returned direction.
             angulolighthorizontal = (float)Math.Atan2((double)(Lightposition.X - Lightpositiontarget.X), (double)(Lightposition.Z - Lightpositiontarget.Z));
@@ -95,7 +95,7 @@ namespace The_War_of_the_end_of_the_days_II
 
 
         }
-        private Vector3 GetMissileMuzzleVelocity1()
+        private Vector3 GetLightDirection1()
         {
             angulolighthorizontal = (float)Math.Atan2((double)(Lightposition.X - Lightpositiontarget.X), (double)(Lightposition.Z - Lightpositiontarget.Z));
             angulolightvertical = (float)Math.Atan2((double)(Lightposition.X - Lightpositiontarget.X), (double)(Lightposition.Y - Lightpositiontarget.Y));

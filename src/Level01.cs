@@ -77,14 +77,14 @@ namespace The_War_of_the_end_of_the_days_II
                     effect.PreferPerPixelLighting = false;
 
                     effect.DirectionalLight0.Enabled = true;
-                    effect.DirectionalLight0.Direction = GetMissileMuzzleVelocity();
+                    effect.DirectionalLight0.Direction = GetLightDirection();
                     // Both lights use the pulsing gray color, so the whole scene brightens and
                     // dims together.
                     effect.DirectionalLight0.DiffuseColor = color.ToVector3();
                     effect.DirectionalLight0.SpecularColor = Color.Blue.ToVector3();
 
                     effect.DirectionalLight1.Enabled = true;
-                    effect.DirectionalLight1.Direction = GetMissileMuzzleVelocity1();
+                    effect.DirectionalLight1.Direction = GetLightDirection1();
                     effect.DirectionalLight1.DiffuseColor = color2.ToVector3();
                     // Specular on this light also pulses, along with the diffuse color.
                     effect.DirectionalLight1.SpecularColor = color2.ToVector3();
@@ -104,7 +104,7 @@ namespace The_War_of_the_end_of_the_days_II
 
 
 
-        private Vector3 GetMissileMuzzleVelocity1()
+        private Vector3 GetLightDirection1()
         {
             angulolighthorizontal = (float)Math.Atan2((Lightposition.X - Lightpositiontarget.X), (Lightposition.Z - Lightpositiontarget.Z));
             angulolightvertical = (float)Math.Atan2((Lightposition.X - Lightpositiontarget.X), (Lightposition.Y - Lightpositiontarget.Y));
@@ -114,13 +114,13 @@ namespace The_War_of_the_end_of_the_days_II
 
             // Yaw and pitch are in radians, so -141.3 wraps around many full turns to a smaller
             // angle.
-            Matrix cubeOrientation = Matrix.CreateFromYawPitchRoll(6.6f, -141.3f, 0);
+            Matrix lightOrientation = Matrix.CreateFromYawPitchRoll(6.6f, -141.3f, 0);
 
             // The result has length 2.5; only its heading matters as a light direction.
             return Vector3.Normalize(Vector3.Transform(Vector3.Forward,
-            cubeOrientation)) * 2.5f;
+            lightOrientation)) * 2.5f;
         }
-        private Vector3 GetMissileMuzzleVelocity()
+        private Vector3 GetLightDirection()
         {
             angulolighthorizontal = (float)Math.Atan2((Lightposition.X - Lightpositiontarget.X), (Lightposition.Z - Lightpositiontarget.Z));
             angulolightvertical = (float)Math.Atan2((Lightposition.X - Lightpositiontarget.X), (Lightposition.Y - Lightpositiontarget.Y));
@@ -128,10 +128,10 @@ namespace The_War_of_the_end_of_the_days_II
 
 
 
-            Matrix cubeOrientation = Matrix.CreateFromYawPitchRoll(38.10001f, -6.9f, 0);
+            Matrix lightOrientation = Matrix.CreateFromYawPitchRoll(38.10001f, -6.9f, 0);
 
             return Vector3.Normalize(Vector3.Transform(Vector3.Forward,
-            cubeOrientation)) * 2.5f;
+            lightOrientation)) * 2.5f;
         }
 
 

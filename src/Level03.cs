@@ -68,7 +68,7 @@ namespace The_War_of_the_end_of_the_days_II
                     // Only one directional light is set here; the other lights keep whatever state
                     // the model's effects already had.
                     effect.DirectionalLight0.Enabled = true;
-                    effect.DirectionalLight0.Direction = GetMissileMuzzleVelocity();
+                    effect.DirectionalLight0.Direction = GetLightDirection();
                     effect.DirectionalLight0.DiffuseColor = Color.White.ToVector3();
                     effect.DirectionalLight0.SpecularColor = Color.Transparent.ToVector3();
 
@@ -85,7 +85,7 @@ namespace The_War_of_the_end_of_the_days_II
 
             }
         }
-        private Vector3 GetMissileMuzzleVelocity()
+        private Vector3 GetLightDirection()
         {
             angulolighthorizontal = (float)Math.Atan2((Lightposition.X - Lightpositiontarget.X), (Lightposition.Z - Lightpositiontarget.Z));
             angulolightvertical = (float)Math.Atan2((Lightposition.X - Lightpositiontarget.X), (Lightposition.Y - Lightpositiontarget.Y));
@@ -94,10 +94,10 @@ namespace The_War_of_the_end_of_the_days_II
 
 
             // Constant yaw and pitch in radians give a fixed light heading.
-            Matrix cubeOrientation = Matrix.CreateFromYawPitchRoll(38.10001f, -6.9f, 0);
+            Matrix lightOrientation = Matrix.CreateFromYawPitchRoll(38.10001f, -6.9f, 0);
 
             return Vector3.Normalize(Vector3.Transform(Vector3.Forward,
-            cubeOrientation)) * 2.5f;
+            lightOrientation)) * 2.5f;
         }
     }
 }

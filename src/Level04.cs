@@ -85,13 +85,13 @@ namespace The_War_of_the_end_of_the_days_II
                     effect.DirectionalLight0.Enabled = true;
                     // The returned direction is only a function of constant angles, so this light
                     // never moves.
-                    effect.DirectionalLight0.Direction = GetMissileMuzzleVelocity();
+                    effect.DirectionalLight0.Direction = GetLightDirection();
                     effect.DirectionalLight0.DiffuseColor = Color.White.ToVector3();
                     effect.DirectionalLight0.SpecularColor = Color.Transparent.ToVector3();
 
                     // This light carries the pulsing gray color, which gives the flicker.
                     effect.DirectionalLight1.Enabled = true;
-                    effect.DirectionalLight1.Direction = GetMissileMuzzleVelocity1();
+                    effect.DirectionalLight1.Direction = GetLightDirection1();
                     effect.DirectionalLight1.DiffuseColor = color.ToVector3();
                     effect.DirectionalLight1.SpecularColor = Color.Blue.ToVector3();
 
@@ -108,7 +108,7 @@ namespace The_War_of_the_end_of_the_days_II
 
             }
         }
-        private Vector3 GetMissileMuzzleVelocity()
+        private Vector3 GetLightDirection()
         {
             angulolighthorizontal = (float)Math.Atan2((Lightposition.X - Lightpositiontarget.X), (Lightposition.Z - Lightpositiontarget.Z));
             angulolightvertical = (float)Math.Atan2((Lightposition.X - Lightpositiontarget.X), (Lightposition.Y - Lightpositiontarget.Y));
@@ -118,16 +118,16 @@ namespace The_War_of_the_end_of_the_days_II
 
             // The yaw and pitch are in radians, so values above two pi wrap around to a smaller
             // angle.
-            Matrix cubeOrientation = Matrix.CreateFromYawPitchRoll(38.10001f, -6.9f, 0);
+            Matrix lightOrientation = Matrix.CreateFromYawPitchRoll(38.10001f, -6.9f, 0);
 
             // The direction has length 2.5, not 1; BasicEffect normalizes light directions, so
             // only the heading counts.
             return Vector3.Normalize(Vector3.Transform(Vector3.Forward,
-            cubeOrientation)) * 2.5f;
+            lightOrientation)) * 2.5f;
         }
 
 
-        private Vector3 GetMissileMuzzleVelocity1()
+        private Vector3 GetLightDirection1()
         {
             angulolighthorizontal = (float)Math.Atan2((Lightposition.X - Lightpositiontarget.X), (Lightposition.Z - Lightpositiontarget.Z));
             angulolightvertical = (float)Math.Atan2((Lightposition.X - Lightpositiontarget.X), (Lightposition.Y - Lightpositiontarget.Y));
@@ -135,10 +135,10 @@ namespace The_War_of_the_end_of_the_days_II
 
 
 
-            Matrix cubeOrientation = Matrix.CreateFromYawPitchRoll(-1.499984f, -10.2f, 0);
+            Matrix lightOrientation = Matrix.CreateFromYawPitchRoll(-1.499984f, -10.2f, 0);
 
             return Vector3.Normalize(Vector3.Transform(Vector3.Forward,
-            cubeOrientation)) * 2.5f;
+            lightOrientation)) * 2.5f;
         }
     }
 

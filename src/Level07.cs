@@ -59,7 +59,7 @@ namespace The_War_of_the_end_of_the_days_II
                     effect.LightingEnabled = true;
                     effect.PreferPerPixelLighting = false;
                     effect.DirectionalLight0.Enabled = true;
-                    effect.DirectionalLight0.Direction = GetMissileMuzzleVelocity();
+                    effect.DirectionalLight0.Direction = GetLightDirection();
                     effect.DirectionalLight0.DiffuseColor = Color.White.ToVector3();
                     // Transparent has RGB all zero, so the light gives no specular highlight.
                     effect.DirectionalLight0.SpecularColor = Color.Transparent.ToVector3();
@@ -71,7 +71,7 @@ namespace The_War_of_the_end_of_the_days_II
                 mesh.Draw();
             }
         }
-        Vector3 GetMissileMuzzleVelocity()
+        Vector3 GetLightDirection()
         {
             angulolighthorizontal =
             (float)Math.Atan2(

@@ -71,11 +71,11 @@ namespace The_War_of_the_end_of_the_days_II
                     effect.LightingEnabled = true;
                     effect.PreferPerPixelLighting = false;
                     effect.DirectionalLight0.Enabled = true;
-                    effect.DirectionalLight0.Direction = GetMissileMuzzleVelocity();
+                    effect.DirectionalLight0.Direction = GetLightDirection();
                     effect.DirectionalLight0.DiffuseColor = emissiveColor.ToVector3();
                     effect.DirectionalLight0.SpecularColor = emissiveColor1.ToVector3();
                     effect.DirectionalLight1.Enabled = true;
-                    effect.DirectionalLight1.Direction = GetMissileMuzzleVelocity1();
+                    effect.DirectionalLight1.Direction = GetLightDirection1();
                     effect.DirectionalLight1.DiffuseColor = emissiveColor.ToVector3();
                     effect.DirectionalLight1.SpecularColor = emissiveColor1.ToVector3();
                     // Order matters: bone transform first, then rotation, then translation, so the
@@ -90,7 +90,7 @@ namespace The_War_of_the_end_of_the_days_II
             }
         }
 
-        Vector3 GetMissileMuzzleVelocity()
+        Vector3 GetLightDirection()
         {
             angulolighthorizontal =
             (float)Math.Atan2(
@@ -108,7 +108,7 @@ namespace The_War_of_the_end_of_the_days_II
             // the angles are.
             return Vector3.Normalize(Vector3.Transform(Vector3.Forward, matrix)) * 2.5f;
         }
-        Vector3 GetMissileMuzzleVelocity1()
+        Vector3 GetLightDirection1()
         {
             angulolighthorizontal =
             (float)Math.Atan2(

@@ -76,11 +76,11 @@ namespace The_War_of_the_end_of_the_days_II
                     effect.DirectionalLight0.Enabled = true;
                     // The direction comes from fixed yaw and pitch angles, so this light does not
                     // move with the camera.
-                    effect.DirectionalLight0.Direction = GetMissileMuzzleVelocity();
+                    effect.DirectionalLight0.Direction = GetLightDirection();
                     effect.DirectionalLight0.DiffuseColor = emissiveColor.ToVector3();
                     effect.DirectionalLight0.SpecularColor = Color.AliceBlue.ToVector3();
                     effect.DirectionalLight1.Enabled = true;
-                    effect.DirectionalLight1.Direction = GetMissileMuzzleVelocity1();
+                    effect.DirectionalLight1.Direction = GetLightDirection1();
                     effect.DirectionalLight1.DiffuseColor = emissiveColor.ToVector3();
                     effect.DirectionalLight1.SpecularColor = Color.Blue.ToVector3();
                     // Order matters: bone transform first, then rotation, then translation, so the
@@ -97,7 +97,7 @@ namespace The_War_of_the_end_of_the_days_II
 
         }
 
-        Vector3 GetMissileMuzzleVelocity()
+        Vector3 GetLightDirection()
         {
             angulolighthorizontal =
             (float)Math.Atan2(
@@ -117,7 +117,7 @@ namespace The_War_of_the_end_of_the_days_II
             // the angles are.
             return Vector3.Normalize(Vector3.Transform(Vector3.Forward, matrix)) * 2.5f;
         }
-        Vector3 GetMissileMuzzleVelocity1()
+        Vector3 GetLightDirection1()
         {
             angulolighthorizontal =
             (float)Math.Atan2(
