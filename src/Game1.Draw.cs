@@ -296,7 +296,7 @@ namespace The_War_of_the_end_of_the_days_II
                 if (mAlphaValue > 0)
                 {
                     spriteBatch.Begin(SpriteSortMode.FrontToBack, BlendState.Opaque, SamplerState.AnisotropicClamp, DepthStencilState.Default, RasterizerState.CullCounterClockwise);
-                    spriteBatch.Draw(mCatCreature, new Rectangle(0, 0, windowWidth, windowHeight), new Color(255, 255, 255, (int)MathHelper.Clamp(mAlphaValue, 0, 255)));
+                    spriteBatch.Draw(mCatCreature, new Rectangle(0, 0, windowWidth, windowHeight), new Color(255, 255, 255, MathHelper.Clamp(mAlphaValue, 0, 255)));
                     spriteBatch.End();
 
                 }
@@ -509,7 +509,7 @@ namespace The_War_of_the_end_of_the_days_II
                 if (mAlphaValue > 0)
                 {
                     spriteBatch.Begin(SpriteSortMode.FrontToBack, BlendState.Opaque, SamplerState.AnisotropicClamp, DepthStencilState.Default, RasterizerState.CullCounterClockwise);
-                    spriteBatch.Draw(mCatCreature, new Rectangle(0, 0, windowWidth, windowHeight), new Color(255, 255, 255, (int)MathHelper.Clamp(mAlphaValue, 0, 255)));
+                    spriteBatch.Draw(mCatCreature, new Rectangle(0, 0, windowWidth, windowHeight), new Color(255, 255, 255, MathHelper.Clamp(mAlphaValue, 0, 255)));
                     spriteBatch.End();
 
                 }
@@ -701,7 +701,7 @@ namespace The_War_of_the_end_of_the_days_II
                 if (mAlphaValue > 0)
                 {
                     spriteBatch.Begin(SpriteSortMode.FrontToBack, BlendState.Opaque, SamplerState.AnisotropicClamp, DepthStencilState.Default, RasterizerState.CullCounterClockwise);
-                    spriteBatch.Draw(mCatCreature, new Rectangle(0, 0, windowWidth, windowHeight), new Color(255, 255, 255, (int)MathHelper.Clamp(mAlphaValue, 0, 255)));
+                    spriteBatch.Draw(mCatCreature, new Rectangle(0, 0, windowWidth, windowHeight), new Color(255, 255, 255, MathHelper.Clamp(mAlphaValue, 0, 255)));
                     spriteBatch.End();
 
                 }
@@ -910,7 +910,7 @@ namespace The_War_of_the_end_of_the_days_II
                 if (mAlphaValue > 0)
                 {
                     spriteBatch.Begin(SpriteSortMode.FrontToBack, BlendState.Opaque, SamplerState.AnisotropicClamp, DepthStencilState.Default, RasterizerState.CullCounterClockwise);
-                    spriteBatch.Draw(mCatCreature, new Rectangle(0, 0, windowWidth, windowHeight), new Color(255, 255, 255, (int)MathHelper.Clamp(mAlphaValue, 0, 255)));
+                    spriteBatch.Draw(mCatCreature, new Rectangle(0, 0, windowWidth, windowHeight), new Color(255, 255, 255, MathHelper.Clamp(mAlphaValue, 0, 255)));
                     spriteBatch.End();
 
                 }
@@ -1119,7 +1119,7 @@ namespace The_War_of_the_end_of_the_days_II
                 if (mAlphaValue > 0)
                 {
                     spriteBatch.Begin(SpriteSortMode.FrontToBack, BlendState.Opaque, SamplerState.AnisotropicClamp, DepthStencilState.Default, RasterizerState.CullCounterClockwise);
-                    spriteBatch.Draw(mCatCreature, new Rectangle(0, 0, windowWidth, windowHeight), new Color(255, 255, 255, (int)MathHelper.Clamp(mAlphaValue, 0, 255)));
+                    spriteBatch.Draw(mCatCreature, new Rectangle(0, 0, windowWidth, windowHeight), new Color(255, 255, 255, MathHelper.Clamp(mAlphaValue, 0, 255)));
                     spriteBatch.End();
 
                 }
@@ -1328,7 +1328,7 @@ namespace The_War_of_the_end_of_the_days_II
                 if (mAlphaValue > 0)
                 {
                     spriteBatch.Begin(SpriteSortMode.FrontToBack, BlendState.Opaque, SamplerState.AnisotropicClamp, DepthStencilState.Default, RasterizerState.CullCounterClockwise);
-                    spriteBatch.Draw(mCatCreature, new Rectangle(0, 0, windowWidth, windowHeight), new Color(255, 255, 255, (int)MathHelper.Clamp(mAlphaValue, 0, 255)));
+                    spriteBatch.Draw(mCatCreature, new Rectangle(0, 0, windowWidth, windowHeight), new Color(255, 255, 255, MathHelper.Clamp(mAlphaValue, 0, 255)));
                     spriteBatch.End();
                 }
             }
@@ -1536,7 +1536,7 @@ namespace The_War_of_the_end_of_the_days_II
                 if (mAlphaValue > 0)
                 {
                     spriteBatch.Begin(SpriteSortMode.FrontToBack, BlendState.Opaque, SamplerState.AnisotropicClamp, DepthStencilState.Default, RasterizerState.CullCounterClockwise);
-                    spriteBatch.Draw(mCatCreature, new Rectangle(0, 0, windowWidth, windowHeight), new Color(255, 255, 255, (int)MathHelper.Clamp(mAlphaValue, 0, 255)));
+                    spriteBatch.Draw(mCatCreature, new Rectangle(0, 0, windowWidth, windowHeight), new Color(255, 255, 255, MathHelper.Clamp(mAlphaValue, 0, 255)));
                     spriteBatch.End();
                 }
             }

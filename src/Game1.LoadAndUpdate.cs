@@ -57,8 +57,8 @@ namespace The_War_of_the_end_of_the_days_II
 
             // Each missile array holds a single object, so each source has at most one missile
             // model ready.
-            enemymissiles1 = new GameObject[1];
-            for (int i = 0; i < 1; i++)
+            enemymissiles1 = new GameObject[numMissiles1];
+            for (int i = 0; i < numMissiles1; i++)
             {
                 enemymissiles1[i] = new GameObject();
                 enemymissiles1[i].model = Content.Load<Model>(@"Models\Missileenemy1");
@@ -66,8 +66,8 @@ namespace The_War_of_the_end_of_the_days_II
                 enemymissiles1[i].rotation = new Vector3(0, 0, 0);
             }
 
-            enemymissiles2 = new GameObject[1];
-            for (int i = 0; i < 1; i++)
+            enemymissiles2 = new GameObject[numMissiles2];
+            for (int i = 0; i < numMissiles2; i++)
             {
                 enemymissiles2[i] = new GameObject();
                 enemymissiles2[i].model = Content.Load<Model>(@"Models\Missileenemy1");

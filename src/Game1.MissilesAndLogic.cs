@@ -28,8 +28,8 @@ namespace The_War_of_the_end_of_the_days_II
                     gameObject.position = new Vector3(camera.Position.X, camera.Position.Y, camera.Position.Z-20);
                     // Stores heading and pitch in radians as yaw and pitch for drawing. Roll is
                     // always zero.
-                    gameObject.rotation = new Vector3(camera.HeadingDegrees * (float)Math.PI / 180,
-                                  camera.PitchDegrees * (float)Math.PI / 180, 0.0f);
+                    gameObject.rotation = new Vector3(camera.HeadingDegrees * MathHelper.Pi / 180,
+                                  camera.PitchDegrees * MathHelper.Pi / 180, 0.0f);
                     gameObject.alive = true;
                     // Counts down only when a missile was actually launched, because of the break
                     // below.
@@ -48,8 +48,8 @@ namespace The_War_of_the_end_of_the_days_II
             // Degrees are converted to radians because CreateFromYawPitchRoll expects radians. For
             // example, 180 * PI / 180 = PI.
             Matrix rotationMatrix = Matrix.CreateFromYawPitchRoll(
-                camera.HeadingDegrees * (float)Math.PI / 180,
-                camera.PitchDegrees * (float)Math.PI / 180, 0.0f);
+                camera.HeadingDegrees * MathHelper.Pi / 180,
+                camera.PitchDegrees * MathHelper.Pi / 180, 0.0f);
 
             // Transforming a unit vector by a pure rotation already gives length 1. Normalize only
             // guards against float drift.

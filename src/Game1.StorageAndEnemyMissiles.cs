@@ -110,7 +110,7 @@ namespace The_War_of_the_end_of_the_days_II
                     item.position = new Vector3(bat1.Posicionbeatar.X, missilePower2, bat1.Posicionbeatar.Z);
                     // DrawGameObject uses rotation.X as yaw, so adding π turns the model to face
                     // its flight direction.
-                    item.rotation = new Vector3(this.angulodisparo1 + 3.14159274f, 0f, 0f);
+                    item.rotation = new Vector3(this.angulodisparo1 + MathHelper.Pi, 0f, 0f);
                     item.alive = true;
                     // The break limits each launcher to at most one new missile per update. Live
                     // items after the first dead one get no trail particle in that update.
@@ -177,7 +177,7 @@ namespace The_War_of_the_end_of_the_days_II
                 {
                     item.velocity = GetMissileMuzzleVelocityB();
                     item.position = new Vector3(bat2.Posicionbeatar.X, missilePower2, bat2.Posicionbeatar.Z);
-                    item.rotation = new Vector3(this.angulodisparo1 + 3.14159274f, 0f, 0f);
+                    item.rotation = new Vector3(this.angulodisparo1 + MathHelper.Pi, 0f, 0f);
                     item.alive = true;
                     break;
 
@@ -232,14 +232,14 @@ namespace The_War_of_the_end_of_the_days_II
             // the XZ plane. For example, a camera 10 units along +X from the launcher gives dx=10,
             // dz=0 and a yaw of π/2, which turns (0,0,1) into (1,0,0). The vector has no Y part,
             // so missiles fly level at a speed of missilePower1 per update.
-            this.angulodisparo1 = (float)Math.Atan2((double)(this.camera.Position.X - this.bat1.Posicionbeatar.X), (double)(this.camera.Position.Z - this.bat1.Posicionbeatar.Z));
+            this.angulodisparo1 = (float)Math.Atan2(this.camera.Position.X - this.bat1.Posicionbeatar.X, this.camera.Position.Z - this.bat1.Posicionbeatar.Z);
             Matrix yawPitchRoll = Matrix.CreateFromYawPitchRoll(angulodisparo1, 0f, 0f);
             return Vector3.Normalize(Vector3.Transform(Vector3.Backward, yawPitchRoll)) * this.missilePower1;
 
         }
         Vector3 GetMissileMuzzleVelocityB()
         {
-            this.angulodisparo1 = (float)Math.Atan2((double)(this.camera.Position.X - this.bat2.Posicionbeatar.X), (double)(this.camera.Position.Z - this.bat2.Posicionbeatar.Z));
+            this.angulodisparo1 = (float)Math.Atan2(this.camera.Position.X - this.bat2.Posicionbeatar.X, this.camera.Position.Z - this.bat2.Posicionbeatar.Z);
             Matrix yawPitchRoll = Matrix.CreateFromYawPitchRoll(angulodisparo1, 0f, 0f);
             return Vector3.Normalize(Vector3.Transform(Vector3.Backward, yawPitchRoll)) * this.missilePower1;
 

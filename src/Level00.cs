@@ -82,8 +82,8 @@ namespace The_War_of_the_end_of_the_days_II
         private Vector3 GetLightDirection()
         {
             // These angles are written to fields but do not feed the returned direction.
-            angulolighthorizontal = (float)Math.Atan2((double)(Lightposition.X - Lightpositiontarget.X), (double)(Lightposition.Z - Lightpositiontarget.Z));
-            angulolightvertical = (float)Math.Atan2((double)(Lightposition.X - Lightpositiontarget.X), (double)(Lightposition.Y - Lightpositiontarget.Y));
+            angulolighthorizontal = (float)Math.Atan2(Lightposition.X - Lightpositiontarget.X, Lightposition.Z - Lightpositiontarget.Z);
+            angulolightvertical = (float)Math.Atan2(Lightposition.X - Lightpositiontarget.X, Lightposition.Y - Lightpositiontarget.Y);
 
             // Yaw and pitch are taken in radians, so these values wrap past a full turn. The
             // result depends only on these constants, so the same direction comes back every
@@ -97,8 +97,8 @@ namespace The_War_of_the_end_of_the_days_II
         }
         private Vector3 GetLightDirection1()
         {
-            angulolighthorizontal = (float)Math.Atan2((double)(Lightposition.X - Lightpositiontarget.X), (double)(Lightposition.Z - Lightpositiontarget.Z));
-            angulolightvertical = (float)Math.Atan2((double)(Lightposition.X - Lightpositiontarget.X), (double)(Lightposition.Y - Lightpositiontarget.Y));
+            angulolighthorizontal = (float)Math.Atan2(Lightposition.X - Lightpositiontarget.X, Lightposition.Z - Lightpositiontarget.Z);
+            angulolightvertical = (float)Math.Atan2(Lightposition.X - Lightpositiontarget.X, Lightposition.Y - Lightpositiontarget.Y);
 
             Matrix rotationMatrix = Matrix.CreateFromYawPitchRoll(6.599998f, -11.40005f, 0f);
             return Vector3.Normalize(Vector3.Transform(Vector3.Forward, rotationMatrix)) * 2.5f;

@@ -102,7 +102,7 @@ namespace The_War_of_the_end_of_the_days_II
                 Lightposition.Y - Lightpositiontarget.Y);
 
 
-            Matrix matrix = Matrix.CreateFromYawPitchRoll(-1.799984f, -14.100000f, 0f);
+            Matrix matrix = Matrix.CreateFromYawPitchRoll(-1.799984f, -14.1f, 0f);
 
             // The direction is normalized and then scaled, so its length is always 2.5 whatever
             // the angles are.
@@ -118,7 +118,7 @@ namespace The_War_of_the_end_of_the_days_II
             (float)Math.Atan2(
                 Lightposition.X - Lightpositiontarget.X,
                 Lightposition.Y - Lightpositiontarget.Y);
-            Matrix matrix1 = Matrix.CreateFromYawPitchRoll(-1.499984f, -10.200000f, 0f);
+            Matrix matrix1 = Matrix.CreateFromYawPitchRoll(-1.499984f, -10.2f, 0f);
 
             return Vector3.Normalize(Vector3.Transform(Vector3.Forward, matrix1)) * 2.5f;
         }

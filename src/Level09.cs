@@ -111,7 +111,7 @@ namespace The_War_of_the_end_of_the_days_II
 
             // The angles are radians, so a pitch of -14.1 wraps past a full turn; only its
             // remainder modulo 2π affects the result.
-            Matrix matrix = Matrix.CreateFromYawPitchRoll(-1.799984f, -14.100000f, 0f);
+            Matrix matrix = Matrix.CreateFromYawPitchRoll(-1.799984f, -14.1f, 0f);
 
             // The direction is normalized and then scaled, so its length is always 2.5 whatever
             // the angles are.
@@ -129,7 +129,7 @@ namespace The_War_of_the_end_of_the_days_II
                 Lightposition.Y - Lightpositiontarget.Y);
             // The second light uses different angles from the first, so the two lights strike the
             // surfaces from different directions.
-            Matrix matrix1 = Matrix.CreateFromYawPitchRoll(-1.499984f, -10.200000f, 0f);
+            Matrix matrix1 = Matrix.CreateFromYawPitchRoll(-1.499984f, -10.2f, 0f);
 
             return Vector3.Normalize(Vector3.Transform(Vector3.Forward, matrix1)) * 2.5f;
         }
