@@ -155,60 +155,54 @@ namespace The_War_of_the_end_of_the_days_II
                     // rotated by 90 degrees becomes (-4.5, 11.25).
                     diftance = Vector2.Transform(diftance, Matrix.CreateRotationZ(camera.HeadingDegrees * MathHelper.Pi / 180));
                     diftance += RadarCenterPos;
-                    float rotationenemies;
                     // This value goes into the sprite's scale argument, and the rotation argument
                     // is 0. An enemy 100 units above the camera draws at 1.5×, one level with it
                     // at 1×, one 100 below at 0.5×, and one 200 below shrinks to nothing.
-                    rotationenemies = 1f + (octopus1.Posicionbeatar.Y - camera.Position.Y) / 200f;
+                    float scaleenemies = 1f + (octopus1.Posicionbeatar.Y - camera.Position.Y) / 200f;
                     // Origin (0, 0) puts the blip's top-left corner, not its centre, on the
                     // computed point, so larger blips grow down and to the right. Octopus blips
                     // use Enemytankimage1 and bat blips use Enemytankimage2.
-                    spriteBatch.Draw(Enemytankimage1, diftance, null, Color.White, 0, new Vector2(0, 0), rotationenemies, SpriteEffects.None, 0);
+                    spriteBatch.Draw(Enemytankimage1, diftance, null, Color.White, 0, new Vector2(0, 0), scaleenemies, SpriteEffects.None, 0);
                 }
                 if (Vector2.Distance(new Vector2(octopus2.Posicionbeatar.X, octopus2.Posicionbeatar.Z), new Vector2(camera.Position.X, camera.Position.Z)) <= 7800 && octopus2.Posicionbeatar.Y >= 0)
                 {
                     diftance2 *= 0.01125f;
                     diftance2 = Vector2.Transform(diftance2, Matrix.CreateRotationZ(camera.HeadingDegrees * MathHelper.Pi / 180));
                     diftance2 += RadarCenterPos;
-                    float rotationenemies;
-                    rotationenemies = 1f + (octopus2.Posicionbeatar.Y - camera.Position.Y) / 200f;
-                    spriteBatch.Draw(Enemytankimage1, diftance2, null, Color.White, 0, new Vector2(0, 0), rotationenemies, SpriteEffects.None, 0);
+                    float scaleenemies = 1f + (octopus2.Posicionbeatar.Y - camera.Position.Y) / 200f;
+                    spriteBatch.Draw(Enemytankimage1, diftance2, null, Color.White, 0, new Vector2(0, 0), scaleenemies, SpriteEffects.None, 0);
                 }
                 if (Vector2.Distance(new Vector2(octopus3.Posicionbeatar.X, octopus3.Posicionbeatar.Z), new Vector2(camera.Position.X, camera.Position.Z)) <= 7800 && octopus3.Posicionbeatar.Y >= 0)
                 {
                     diftance3 *= 0.01125f;
                     diftance3 = Vector2.Transform(diftance3, Matrix.CreateRotationZ(camera.HeadingDegrees * MathHelper.Pi / 180));
                     diftance3 += RadarCenterPos;
-                    float rotationenemies;
-                    rotationenemies = 1f + (octopus3.Posicionbeatar.Y - camera.Position.Y) / 200f;
-                    spriteBatch.Draw(Enemytankimage1, diftance3, null, Color.White, 0, new Vector2(0, 0), rotationenemies, SpriteEffects.None, 0);
+                    float scaleenemies = 1f + (octopus3.Posicionbeatar.Y - camera.Position.Y) / 200f;
+                    spriteBatch.Draw(Enemytankimage1, diftance3, null, Color.White, 0, new Vector2(0, 0), scaleenemies, SpriteEffects.None, 0);
                 }
                 if (Vector2.Distance(new Vector2(octopus4.Posicionbeatar.X, octopus4.Posicionbeatar.Z), new Vector2(camera.Position.X, camera.Position.Z)) <= 7800 && octopus4.Posicionbeatar.Y >= 0)
                 {
                     diftance4 *= 0.01125f;
                     diftance4 = Vector2.Transform(diftance4, Matrix.CreateRotationZ(camera.HeadingDegrees * MathHelper.Pi / 180));
                     diftance4 += RadarCenterPos;
-                    float rotationenemies;
-                    rotationenemies = 1f + (octopus4.Posicionbeatar.Y - camera.Position.Y) / 200f;
-                    spriteBatch.Draw(Enemytankimage1, diftance4, null, Color.White, 0, new Vector2(0, 0), rotationenemies, SpriteEffects.None, 0);
+                    float scaleenemies = 1f + (octopus4.Posicionbeatar.Y - camera.Position.Y) / 200f;
+                    spriteBatch.Draw(Enemytankimage1, diftance4, null, Color.White, 0, new Vector2(0, 0), scaleenemies, SpriteEffects.None, 0);
                 }
                 if (Vector2.Distance(new Vector2(bat1.Posicionbeatar.X, bat1.Posicionbeatar.Z), new Vector2(camera.Position.X, camera.Position.Z)) <= 7800 && bat1.Posicionbeatar.Y >= 0)
                 {
                     diftance5 *= 0.01125f;
                     diftance5 = Vector2.Transform(diftance5, Matrix.CreateRotationZ(camera.HeadingDegrees * MathHelper.Pi / 180));
                     diftance5 += RadarCenterPos;
-                    float rotationenemies;
-                    rotationenemies = 1f + (bat1.Posicionbeatar.Y - camera.Position.Y) / 200f;
-                    spriteBatch.Draw(Enemytankimage2, diftance5, null, Color.White, 0, new Vector2(0, 0), rotationenemies, SpriteEffects.None, 0);
+                    float scaleenemies = 1f + (bat1.Posicionbeatar.Y - camera.Position.Y) / 200f;
+                    spriteBatch.Draw(Enemytankimage2, diftance5, null, Color.White, 0, new Vector2(0, 0), scaleenemies, SpriteEffects.None, 0);
                 }
                 if (Vector2.Distance(new Vector2(bat2.Posicionbeatar.X, bat2.Posicionbeatar.Z), new Vector2(camera.Position.X, camera.Position.Z)) <= 7800 && bat2.Posicionbeatar.Y >= 0)
                 {
                     diftance6 *= 0.01125f;
                     diftance6 = Vector2.Transform(diftance6, Matrix.CreateRotationZ(camera.HeadingDegrees * MathHelper.Pi / 180));
                     diftance6 += RadarCenterPos;
-                    float rotationenemies;
-                    rotationenemies = 1f + (bat2.Posicionbeatar.Y - camera.Position.Y) / 200f;
-                    spriteBatch.Draw(Enemytankimage2, diftance6, null, Color.White, 0, new Vector2(0, 0), rotationenemies, SpriteEffects.None, 0);
+                    float scaleenemies = 1f + (bat2.Posicionbeatar.Y - camera.Position.Y) / 200f;
+                    spriteBatch.Draw(Enemytankimage2, diftance6, null, Color.White, 0, new Vector2(0, 0), scaleenemies, SpriteEffects.None, 0);
                 }
                 spriteBatch.End();
 
@@ -296,7 +290,7 @@ namespace The_War_of_the_end_of_the_days_II
                 if (mAlphaValue > 0)
                 {
                     spriteBatch.Begin(SpriteSortMode.FrontToBack, BlendState.Opaque, SamplerState.AnisotropicClamp, DepthStencilState.Default, RasterizerState.CullCounterClockwise);
-                    spriteBatch.Draw(mCatCreature, new Rectangle(0, 0, windowWidth, windowHeight), new Color(255, 255, 255, MathHelper.Clamp(mAlphaValue, 0, 255)));
+                    spriteBatch.Draw(sangre, new Rectangle(0, 0, windowWidth, windowHeight), new Color(255, 255, 255, MathHelper.Clamp(mAlphaValue, 0, 255)));
                     spriteBatch.End();
 
                 }
@@ -394,54 +388,48 @@ namespace The_War_of_the_end_of_the_days_II
                     diftance *= 0.01125f;
                     diftance = Vector2.Transform(diftance, Matrix.CreateRotationZ(camera.HeadingDegrees * MathHelper.Pi / 180));
                     diftance += RadarCenterPos;
-                    float rotationenemies;
-                    rotationenemies = 1f + (octopus1.Posicionbeatar.Y - camera.Position.Y) / 200f;
-                    spriteBatch.Draw(Enemytankimage1, diftance, null, Color.White, 0, new Vector2(0, 0), rotationenemies, SpriteEffects.None, 0);
+                    float scaleenemies = 1f + (octopus1.Posicionbeatar.Y - camera.Position.Y) / 200f;
+                    spriteBatch.Draw(Enemytankimage1, diftance, null, Color.White, 0, new Vector2(0, 0), scaleenemies, SpriteEffects.None, 0);
                 }
                 if (Vector2.Distance(new Vector2(octopus2.Posicionbeatar.X, octopus2.Posicionbeatar.Z), new Vector2(camera.Position.X, camera.Position.Z)) <= 7800 && octopus2.Posicionbeatar.Y >= 0)
                 {
                     diftance2 *= 0.01125f;
                     diftance2 = Vector2.Transform(diftance2, Matrix.CreateRotationZ(camera.HeadingDegrees * MathHelper.Pi / 180));
                     diftance2 += RadarCenterPos;
-                    float rotationenemies;
-                    rotationenemies = 1f + (octopus2.Posicionbeatar.Y - camera.Position.Y) / 200f;
-                    spriteBatch.Draw(Enemytankimage1, diftance2, null, Color.White, 0, new Vector2(0, 0), rotationenemies, SpriteEffects.None, 0);
+                    float scaleenemies = 1f + (octopus2.Posicionbeatar.Y - camera.Position.Y) / 200f;
+                    spriteBatch.Draw(Enemytankimage1, diftance2, null, Color.White, 0, new Vector2(0, 0), scaleenemies, SpriteEffects.None, 0);
                 }
                 if (Vector2.Distance(new Vector2(octopus3.Posicionbeatar.X, octopus3.Posicionbeatar.Z), new Vector2(camera.Position.X, camera.Position.Z)) <= 7800 && octopus3.Posicionbeatar.Y >= 0)
                 {
                     diftance3 *= 0.01125f;
                     diftance3 = Vector2.Transform(diftance3, Matrix.CreateRotationZ(camera.HeadingDegrees * MathHelper.Pi / 180));
                     diftance3 += RadarCenterPos;
-                    float rotationenemies;
-                    rotationenemies = 1f + (octopus3.Posicionbeatar.Y - camera.Position.Y) / 200f;
-                    spriteBatch.Draw(Enemytankimage1, diftance3, null, Color.White, 0, new Vector2(0, 0), rotationenemies, SpriteEffects.None, 0);
+                    float scaleenemies = 1f + (octopus3.Posicionbeatar.Y - camera.Position.Y) / 200f;
+                    spriteBatch.Draw(Enemytankimage1, diftance3, null, Color.White, 0, new Vector2(0, 0), scaleenemies, SpriteEffects.None, 0);
                 }
                 if (Vector2.Distance(new Vector2(octopus4.Posicionbeatar.X, octopus4.Posicionbeatar.Z), new Vector2(camera.Position.X, camera.Position.Z)) <= 7800 && octopus4.Posicionbeatar.Y >= 0)
                 {
                     diftance4 *= 0.01125f;
                     diftance4 = Vector2.Transform(diftance4, Matrix.CreateRotationZ(camera.HeadingDegrees * MathHelper.Pi / 180));
                     diftance4 += RadarCenterPos;
-                    float rotationenemies;
-                    rotationenemies = 1f + (octopus4.Posicionbeatar.Y - camera.Position.Y) / 200f;
-                    spriteBatch.Draw(Enemytankimage1, diftance4, null, Color.White, 0, new Vector2(0, 0), rotationenemies, SpriteEffects.None, 0);
+                    float scaleenemies = 1f + (octopus4.Posicionbeatar.Y - camera.Position.Y) / 200f;
+                    spriteBatch.Draw(Enemytankimage1, diftance4, null, Color.White, 0, new Vector2(0, 0), scaleenemies, SpriteEffects.None, 0);
                 }
                 if (Vector2.Distance(new Vector2(bat1.Posicionbeatar.X, bat1.Posicionbeatar.Z), new Vector2(camera.Position.X, camera.Position.Z)) <= 7800 && bat1.Posicionbeatar.Y >= 0)
                 {
                     diftance5 *= 0.01125f;
                     diftance5 = Vector2.Transform(diftance5, Matrix.CreateRotationZ(camera.HeadingDegrees * MathHelper.Pi / 180));
                     diftance5 += RadarCenterPos;
-                    float rotationenemies;
-                    rotationenemies = 1f + (bat1.Posicionbeatar.Y - camera.Position.Y) / 200f;
-                    spriteBatch.Draw(Enemytankimage2, diftance5, null, Color.White, 0, new Vector2(0, 0), rotationenemies, SpriteEffects.None, 0);
+                    float scaleenemies = 1f + (bat1.Posicionbeatar.Y - camera.Position.Y) / 200f;
+                    spriteBatch.Draw(Enemytankimage2, diftance5, null, Color.White, 0, new Vector2(0, 0), scaleenemies, SpriteEffects.None, 0);
                 }
                 if (Vector2.Distance(new Vector2(bat2.Posicionbeatar.X, bat2.Posicionbeatar.Z), new Vector2(camera.Position.X, camera.Position.Z)) <= 7800 && bat2.Posicionbeatar.Y >= 0)
                 {
                     diftance6 *= 0.01125f;
                     diftance6 = Vector2.Transform(diftance6, Matrix.CreateRotationZ(camera.HeadingDegrees * MathHelper.Pi / 180));
                     diftance6 += RadarCenterPos;
-                    float rotationenemies;
-                    rotationenemies = 1f + (bat2.Posicionbeatar.Y - camera.Position.Y) / 200f;
-                    spriteBatch.Draw(Enemytankimage2, diftance6, null, Color.White, 0, new Vector2(0, 0), rotationenemies, SpriteEffects.None, 0);
+                    float scaleenemies = 1f + (bat2.Posicionbeatar.Y - camera.Position.Y) / 200f;
+                    spriteBatch.Draw(Enemytankimage2, diftance6, null, Color.White, 0, new Vector2(0, 0), scaleenemies, SpriteEffects.None, 0);
                 }
                 spriteBatch.End();
 
@@ -509,7 +497,7 @@ namespace The_War_of_the_end_of_the_days_II
                 if (mAlphaValue > 0)
                 {
                     spriteBatch.Begin(SpriteSortMode.FrontToBack, BlendState.Opaque, SamplerState.AnisotropicClamp, DepthStencilState.Default, RasterizerState.CullCounterClockwise);
-                    spriteBatch.Draw(mCatCreature, new Rectangle(0, 0, windowWidth, windowHeight), new Color(255, 255, 255, MathHelper.Clamp(mAlphaValue, 0, 255)));
+                    spriteBatch.Draw(sangre, new Rectangle(0, 0, windowWidth, windowHeight), new Color(255, 255, 255, MathHelper.Clamp(mAlphaValue, 0, 255)));
                     spriteBatch.End();
 
                 }
@@ -604,38 +592,38 @@ namespace The_War_of_the_end_of_the_days_II
                     // order as the other levels: scale by 0.01125, rotate by heading, then add
                     // RadarCenterPos.
                     diftance *= 0.01125f; diftance = Vector2.Transform(diftance, Matrix.CreateRotationZ(camera.HeadingDegrees * MathHelper.Pi / 180)); diftance += RadarCenterPos;
-                    float rotationenemies; rotationenemies = 1f + (octopus1.Posicionbeatar.Y - camera.Position.Y) / 200f;
-                    spriteBatch.Draw(Enemytankimage1, diftance, null, Color.White, 0, new Vector2(0, 0), rotationenemies, SpriteEffects.None, 0);
+                    float scaleenemies = 1f + (octopus1.Posicionbeatar.Y - camera.Position.Y) / 200f;
+                    spriteBatch.Draw(Enemytankimage1, diftance, null, Color.White, 0, new Vector2(0, 0), scaleenemies, SpriteEffects.None, 0);
                 }
                 if (Vector2.Distance(new Vector2(octopus2.Posicionbeatar.X, octopus2.Posicionbeatar.Z), new Vector2(camera.Position.X, camera.Position.Z)) <= 7800 && octopus2.Posicionbeatar.Y >= 0)
                 {
                     diftance2 *= 0.01125f; diftance2 = Vector2.Transform(diftance2, Matrix.CreateRotationZ(camera.HeadingDegrees * MathHelper.Pi / 180)); diftance2 += RadarCenterPos;
-                    float rotationenemies; rotationenemies = 1f + (octopus2.Posicionbeatar.Y - camera.Position.Y) / 200f;
-                    spriteBatch.Draw(Enemytankimage1, diftance2, null, Color.White, 0, new Vector2(0, 0), rotationenemies, SpriteEffects.None, 0);
+                    float scaleenemies = 1f + (octopus2.Posicionbeatar.Y - camera.Position.Y) / 200f;
+                    spriteBatch.Draw(Enemytankimage1, diftance2, null, Color.White, 0, new Vector2(0, 0), scaleenemies, SpriteEffects.None, 0);
                 }
                 if (Vector2.Distance(new Vector2(octopus3.Posicionbeatar.X, octopus3.Posicionbeatar.Z), new Vector2(camera.Position.X, camera.Position.Z)) <= 7800 && octopus3.Posicionbeatar.Y >= 0)
                 {
                     diftance3 *= 0.01125f; diftance3 = Vector2.Transform(diftance3, Matrix.CreateRotationZ(camera.HeadingDegrees * MathHelper.Pi / 180)); diftance3 += RadarCenterPos;
-                    float rotationenemies; rotationenemies = 1f + (octopus3.Posicionbeatar.Y - camera.Position.Y) / 200f;
-                    spriteBatch.Draw(Enemytankimage1, diftance3, null, Color.White, 0, new Vector2(0, 0), rotationenemies, SpriteEffects.None, 0);
+                    float scaleenemies = 1f + (octopus3.Posicionbeatar.Y - camera.Position.Y) / 200f;
+                    spriteBatch.Draw(Enemytankimage1, diftance3, null, Color.White, 0, new Vector2(0, 0), scaleenemies, SpriteEffects.None, 0);
                 }
                 if (Vector2.Distance(new Vector2(octopus4.Posicionbeatar.X, octopus4.Posicionbeatar.Z), new Vector2(camera.Position.X, camera.Position.Z)) <= 7800 && octopus4.Posicionbeatar.Y >= 0)
                 {
                     diftance4 *= 0.01125f; diftance4 = Vector2.Transform(diftance4, Matrix.CreateRotationZ(camera.HeadingDegrees * MathHelper.Pi / 180)); diftance4 += RadarCenterPos;
-                    float rotationenemies; rotationenemies = 1f + (octopus4.Posicionbeatar.Y - camera.Position.Y) / 200f;
-                    spriteBatch.Draw(Enemytankimage1, diftance4, null, Color.White, 0, new Vector2(0, 0), rotationenemies, SpriteEffects.None, 0);
+                    float scaleenemies = 1f + (octopus4.Posicionbeatar.Y - camera.Position.Y) / 200f;
+                    spriteBatch.Draw(Enemytankimage1, diftance4, null, Color.White, 0, new Vector2(0, 0), scaleenemies, SpriteEffects.None, 0);
                 }
                 if (Vector2.Distance(new Vector2(bat1.Posicionbeatar.X, bat1.Posicionbeatar.Z), new Vector2(camera.Position.X, camera.Position.Z)) <= 7800 && bat1.Posicionbeatar.Y >= 0)
                 {
                     diftance5 *= 0.01125f; diftance5 = Vector2.Transform(diftance5, Matrix.CreateRotationZ(camera.HeadingDegrees * MathHelper.Pi / 180)); diftance5 += RadarCenterPos;
-                    float rotationenemies; rotationenemies = 1f + (bat1.Posicionbeatar.Y - camera.Position.Y) / 200f;
-                    spriteBatch.Draw(Enemytankimage2, diftance5, null, Color.White, 0, new Vector2(0, 0), rotationenemies, SpriteEffects.None, 0);
+                    float scaleenemies = 1f + (bat1.Posicionbeatar.Y - camera.Position.Y) / 200f;
+                    spriteBatch.Draw(Enemytankimage2, diftance5, null, Color.White, 0, new Vector2(0, 0), scaleenemies, SpriteEffects.None, 0);
                 }
                 if (Vector2.Distance(new Vector2(bat2.Posicionbeatar.X, bat2.Posicionbeatar.Z), new Vector2(camera.Position.X, camera.Position.Z)) <= 7800 && bat2.Posicionbeatar.Y >= 0)
                 {
                     diftance6 *= 0.01125f; diftance6 = Vector2.Transform(diftance6, Matrix.CreateRotationZ(camera.HeadingDegrees * MathHelper.Pi / 180)); diftance6 += RadarCenterPos;
-                    float rotationenemies; rotationenemies = 1f + (bat2.Posicionbeatar.Y - camera.Position.Y) / 200f;
-                    spriteBatch.Draw(Enemytankimage2, diftance6, null, Color.White, 0, new Vector2(0, 0), rotationenemies, SpriteEffects.None, 0);
+                    float scaleenemies = 1f + (bat2.Posicionbeatar.Y - camera.Position.Y) / 200f;
+                    spriteBatch.Draw(Enemytankimage2, diftance6, null, Color.White, 0, new Vector2(0, 0), scaleenemies, SpriteEffects.None, 0);
                 }
                 spriteBatch.End();
 
@@ -701,7 +689,7 @@ namespace The_War_of_the_end_of_the_days_II
                 if (mAlphaValue > 0)
                 {
                     spriteBatch.Begin(SpriteSortMode.FrontToBack, BlendState.Opaque, SamplerState.AnisotropicClamp, DepthStencilState.Default, RasterizerState.CullCounterClockwise);
-                    spriteBatch.Draw(mCatCreature, new Rectangle(0, 0, windowWidth, windowHeight), new Color(255, 255, 255, MathHelper.Clamp(mAlphaValue, 0, 255)));
+                    spriteBatch.Draw(sangre, new Rectangle(0, 0, windowWidth, windowHeight), new Color(255, 255, 255, MathHelper.Clamp(mAlphaValue, 0, 255)));
                     spriteBatch.End();
 
                 }
@@ -797,54 +785,48 @@ namespace The_War_of_the_end_of_the_days_II
                     diftance *= 0.01125f;
                     diftance = Vector2.Transform(diftance, Matrix.CreateRotationZ(camera.HeadingDegrees * MathHelper.Pi / 180));
                     diftance += RadarCenterPos;
-                    float rotationenemies;
-                    rotationenemies = 1f + (octopus1.Posicionbeatar.Y - camera.Position.Y) / 200f;
-                    spriteBatch.Draw(Enemytankimage1, diftance, null, Color.White, 0, new Vector2(0, 0), rotationenemies, SpriteEffects.None, 0);
+                    float scaleenemies = 1f + (octopus1.Posicionbeatar.Y - camera.Position.Y) / 200f;
+                    spriteBatch.Draw(Enemytankimage1, diftance, null, Color.White, 0, new Vector2(0, 0), scaleenemies, SpriteEffects.None, 0);
                 }
                 if (Vector2.Distance(new Vector2(octopus2.Posicionbeatar.X, octopus2.Posicionbeatar.Z), new Vector2(camera.Position.X, camera.Position.Z)) <= 7800 && octopus2.Posicionbeatar.Y >= 0)
                 {
                     diftance2 *= 0.01125f;
                     diftance2 = Vector2.Transform(diftance2, Matrix.CreateRotationZ(camera.HeadingDegrees * MathHelper.Pi / 180));
                     diftance2 += RadarCenterPos;
-                    float rotationenemies;
-                    rotationenemies = 1f + (octopus2.Posicionbeatar.Y - camera.Position.Y) / 200f;
-                    spriteBatch.Draw(Enemytankimage1, diftance2, null, Color.White, 0, new Vector2(0, 0), rotationenemies, SpriteEffects.None, 0);
+                    float scaleenemies = 1f + (octopus2.Posicionbeatar.Y - camera.Position.Y) / 200f;
+                    spriteBatch.Draw(Enemytankimage1, diftance2, null, Color.White, 0, new Vector2(0, 0), scaleenemies, SpriteEffects.None, 0);
                 }
                 if (Vector2.Distance(new Vector2(octopus3.Posicionbeatar.X, octopus3.Posicionbeatar.Z), new Vector2(camera.Position.X, camera.Position.Z)) <= 7800 && octopus3.Posicionbeatar.Y >= 0)
                 {
                     diftance3 *= 0.01125f;
                     diftance3 = Vector2.Transform(diftance3, Matrix.CreateRotationZ(camera.HeadingDegrees * MathHelper.Pi / 180));
                     diftance3 += RadarCenterPos;
-                    float rotationenemies;
-                    rotationenemies = 1f + (octopus3.Posicionbeatar.Y - camera.Position.Y) / 200f;
-                    spriteBatch.Draw(Enemytankimage1, diftance3, null, Color.White, 0, new Vector2(0, 0), rotationenemies, SpriteEffects.None, 0);
+                    float scaleenemies = 1f + (octopus3.Posicionbeatar.Y - camera.Position.Y) / 200f;
+                    spriteBatch.Draw(Enemytankimage1, diftance3, null, Color.White, 0, new Vector2(0, 0), scaleenemies, SpriteEffects.None, 0);
                 }
                 if (Vector2.Distance(new Vector2(octopus4.Posicionbeatar.X, octopus4.Posicionbeatar.Z), new Vector2(camera.Position.X, camera.Position.Z)) <= 7800 && octopus4.Posicionbeatar.Y >= 0)
                 {
                     diftance4 *= 0.01125f;
                     diftance4 = Vector2.Transform(diftance4, Matrix.CreateRotationZ(camera.HeadingDegrees * MathHelper.Pi / 180));
                     diftance4 += RadarCenterPos;
-                    float rotationenemies;
-                    rotationenemies = 1f + (octopus4.Posicionbeatar.Y - camera.Position.Y) / 200f;
-                    spriteBatch.Draw(Enemytankimage1, diftance4, null, Color.White, 0, new Vector2(0, 0), rotationenemies, SpriteEffects.None, 0);
+                    float scaleenemies = 1f + (octopus4.Posicionbeatar.Y - camera.Position.Y) / 200f;
+                    spriteBatch.Draw(Enemytankimage1, diftance4, null, Color.White, 0, new Vector2(0, 0), scaleenemies, SpriteEffects.None, 0);
                 }
                 if (Vector2.Distance(new Vector2(bat1.Posicionbeatar.X, bat1.Posicionbeatar.Z), new Vector2(camera.Position.X, camera.Position.Z)) <= 7800 && bat1.Posicionbeatar.Y >= 0)
                 {
                     diftance5 *= 0.01125f;
                     diftance5 = Vector2.Transform(diftance5, Matrix.CreateRotationZ(camera.HeadingDegrees * MathHelper.Pi / 180));
                     diftance5 += RadarCenterPos;
-                    float rotationenemies;
-                    rotationenemies = 1f + (bat1.Posicionbeatar.Y - camera.Position.Y) / 200f;
-                    spriteBatch.Draw(Enemytankimage2, diftance5, null, Color.White, 0, new Vector2(0, 0), rotationenemies, SpriteEffects.None, 0);
+                    float scaleenemies = 1f + (bat1.Posicionbeatar.Y - camera.Position.Y) / 200f;
+                    spriteBatch.Draw(Enemytankimage2, diftance5, null, Color.White, 0, new Vector2(0, 0), scaleenemies, SpriteEffects.None, 0);
                 }
                 if (Vector2.Distance(new Vector2(bat2.Posicionbeatar.X, bat2.Posicionbeatar.Z), new Vector2(camera.Position.X, camera.Position.Z)) <= 7800 && bat2.Posicionbeatar.Y >= 0)
                 {
                     diftance6 *= 0.01125f;
                     diftance6 = Vector2.Transform(diftance6, Matrix.CreateRotationZ(camera.HeadingDegrees * MathHelper.Pi / 180));
                     diftance6 += RadarCenterPos;
-                    float rotationenemies;
-                    rotationenemies = 1f + (bat2.Posicionbeatar.Y - camera.Position.Y) / 200f;
-                    spriteBatch.Draw(Enemytankimage2, diftance6, null, Color.White, 0, new Vector2(0, 0), rotationenemies, SpriteEffects.None, 0);
+                    float scaleenemies = 1f + (bat2.Posicionbeatar.Y - camera.Position.Y) / 200f;
+                    spriteBatch.Draw(Enemytankimage2, diftance6, null, Color.White, 0, new Vector2(0, 0), scaleenemies, SpriteEffects.None, 0);
                 }
                 spriteBatch.End();
 
@@ -910,7 +892,7 @@ namespace The_War_of_the_end_of_the_days_II
                 if (mAlphaValue > 0)
                 {
                     spriteBatch.Begin(SpriteSortMode.FrontToBack, BlendState.Opaque, SamplerState.AnisotropicClamp, DepthStencilState.Default, RasterizerState.CullCounterClockwise);
-                    spriteBatch.Draw(mCatCreature, new Rectangle(0, 0, windowWidth, windowHeight), new Color(255, 255, 255, MathHelper.Clamp(mAlphaValue, 0, 255)));
+                    spriteBatch.Draw(sangre, new Rectangle(0, 0, windowWidth, windowHeight), new Color(255, 255, 255, MathHelper.Clamp(mAlphaValue, 0, 255)));
                     spriteBatch.End();
 
                 }
@@ -1006,54 +988,48 @@ namespace The_War_of_the_end_of_the_days_II
                     diftance *= 0.01125f;
                     diftance = Vector2.Transform(diftance, Matrix.CreateRotationZ(camera.HeadingDegrees * MathHelper.Pi / 180));
                     diftance += RadarCenterPos;
-                    float rotationenemies;
-                    rotationenemies = 1f + (octopus1.Posicionbeatar.Y - camera.Position.Y) / 200f;
-                    spriteBatch.Draw(Enemytankimage1, diftance, null, Color.White, 0, new Vector2(0, 0), rotationenemies, SpriteEffects.None, 0);
+                    float scaleenemies = 1f + (octopus1.Posicionbeatar.Y - camera.Position.Y) / 200f;
+                    spriteBatch.Draw(Enemytankimage1, diftance, null, Color.White, 0, new Vector2(0, 0), scaleenemies, SpriteEffects.None, 0);
                 }
                 if (Vector2.Distance(new Vector2(octopus2.Posicionbeatar.X, octopus2.Posicionbeatar.Z), new Vector2(camera.Position.X, camera.Position.Z)) <= 7800 && octopus2.Posicionbeatar.Y >= 0)
                 {
                     diftance2 *= 0.01125f;
                     diftance2 = Vector2.Transform(diftance2, Matrix.CreateRotationZ(camera.HeadingDegrees * MathHelper.Pi / 180));
                     diftance2 += RadarCenterPos;
-                    float rotationenemies;
-                    rotationenemies = 1f + (octopus2.Posicionbeatar.Y - camera.Position.Y) / 200f;
-                    spriteBatch.Draw(Enemytankimage1, diftance2, null, Color.White, 0, new Vector2(0, 0), rotationenemies, SpriteEffects.None, 0);
+                    float scaleenemies = 1f + (octopus2.Posicionbeatar.Y - camera.Position.Y) / 200f;
+                    spriteBatch.Draw(Enemytankimage1, diftance2, null, Color.White, 0, new Vector2(0, 0), scaleenemies, SpriteEffects.None, 0);
                 }
                 if (Vector2.Distance(new Vector2(octopus3.Posicionbeatar.X, octopus3.Posicionbeatar.Z), new Vector2(camera.Position.X, camera.Position.Z)) <= 7800 && octopus3.Posicionbeatar.Y >= 0)
                 {
                     diftance3 *= 0.01125f;
                     diftance3 = Vector2.Transform(diftance3, Matrix.CreateRotationZ(camera.HeadingDegrees * MathHelper.Pi / 180));
                     diftance3 += RadarCenterPos;
-                    float rotationenemies;
-                    rotationenemies = 1f + (octopus3.Posicionbeatar.Y - camera.Position.Y) / 200f;
-                    spriteBatch.Draw(Enemytankimage1, diftance3, null, Color.White, 0, new Vector2(0, 0), rotationenemies, SpriteEffects.None, 0);
+                    float scaleenemies = 1f + (octopus3.Posicionbeatar.Y - camera.Position.Y) / 200f;
+                    spriteBatch.Draw(Enemytankimage1, diftance3, null, Color.White, 0, new Vector2(0, 0), scaleenemies, SpriteEffects.None, 0);
                 }
                 if (Vector2.Distance(new Vector2(octopus4.Posicionbeatar.X, octopus4.Posicionbeatar.Z), new Vector2(camera.Position.X, camera.Position.Z)) <= 7800 && octopus4.Posicionbeatar.Y >= 0)
                 {
                     diftance4 *= 0.01125f;
                     diftance4 = Vector2.Transform(diftance4, Matrix.CreateRotationZ(camera.HeadingDegrees * MathHelper.Pi / 180));
                     diftance4 += RadarCenterPos;
-                    float rotationenemies;
-                    rotationenemies = 1f + (octopus4.Posicionbeatar.Y - camera.Position.Y) / 200f;
-                    spriteBatch.Draw(Enemytankimage1, diftance4, null, Color.White, 0, new Vector2(0, 0), rotationenemies, SpriteEffects.None, 0);
+                    float scaleenemies = 1f + (octopus4.Posicionbeatar.Y - camera.Position.Y) / 200f;
+                    spriteBatch.Draw(Enemytankimage1, diftance4, null, Color.White, 0, new Vector2(0, 0), scaleenemies, SpriteEffects.None, 0);
                 }
                 if (Vector2.Distance(new Vector2(bat1.Posicionbeatar.X, bat1.Posicionbeatar.Z), new Vector2(camera.Position.X, camera.Position.Z)) <= 7800 && bat1.Posicionbeatar.Y >= 0)
                 {
                     diftance5 *= 0.01125f;
                     diftance5 = Vector2.Transform(diftance5, Matrix.CreateRotationZ(camera.HeadingDegrees * MathHelper.Pi / 180));
                     diftance5 += RadarCenterPos;
-                    float rotationenemies;
-                    rotationenemies = 1f + (bat1.Posicionbeatar.Y - camera.Position.Y) / 200f;
-                    spriteBatch.Draw(Enemytankimage2, diftance5, null, Color.White, 0, new Vector2(0, 0), rotationenemies, SpriteEffects.None, 0);
+                    float scaleenemies = 1f + (bat1.Posicionbeatar.Y - camera.Position.Y) / 200f;
+                    spriteBatch.Draw(Enemytankimage2, diftance5, null, Color.White, 0, new Vector2(0, 0), scaleenemies, SpriteEffects.None, 0);
                 }
                 if (Vector2.Distance(new Vector2(bat2.Posicionbeatar.X, bat2.Posicionbeatar.Z), new Vector2(camera.Position.X, camera.Position.Z)) <= 7800 && bat2.Posicionbeatar.Y >= 0)
                 {
                     diftance6 *= 0.01125f;
                     diftance6 = Vector2.Transform(diftance6, Matrix.CreateRotationZ(camera.HeadingDegrees * MathHelper.Pi / 180));
                     diftance6 += RadarCenterPos;
-                    float rotationenemies;
-                    rotationenemies = 1f + (bat2.Posicionbeatar.Y - camera.Position.Y) / 200f;
-                    spriteBatch.Draw(Enemytankimage2, diftance6, null, Color.White, 0, new Vector2(0, 0), rotationenemies, SpriteEffects.None, 0);
+                    float scaleenemies = 1f + (bat2.Posicionbeatar.Y - camera.Position.Y) / 200f;
+                    spriteBatch.Draw(Enemytankimage2, diftance6, null, Color.White, 0, new Vector2(0, 0), scaleenemies, SpriteEffects.None, 0);
                 }
                 spriteBatch.End();
 
@@ -1119,7 +1095,7 @@ namespace The_War_of_the_end_of_the_days_II
                 if (mAlphaValue > 0)
                 {
                     spriteBatch.Begin(SpriteSortMode.FrontToBack, BlendState.Opaque, SamplerState.AnisotropicClamp, DepthStencilState.Default, RasterizerState.CullCounterClockwise);
-                    spriteBatch.Draw(mCatCreature, new Rectangle(0, 0, windowWidth, windowHeight), new Color(255, 255, 255, MathHelper.Clamp(mAlphaValue, 0, 255)));
+                    spriteBatch.Draw(sangre, new Rectangle(0, 0, windowWidth, windowHeight), new Color(255, 255, 255, MathHelper.Clamp(mAlphaValue, 0, 255)));
                     spriteBatch.End();
 
                 }
@@ -1215,54 +1191,48 @@ namespace The_War_of_the_end_of_the_days_II
                     diftance *= 0.01125f;
                     diftance = Vector2.Transform(diftance, Matrix.CreateRotationZ(camera.HeadingDegrees * MathHelper.Pi / 180));
                     diftance += RadarCenterPos;
-                    float rotationenemies;
-                    rotationenemies = 1f + (octopus1.Posicionbeatar.Y - camera.Position.Y) / 200f;
-                    spriteBatch.Draw(Enemytankimage1, diftance, null, Color.White, 0, new Vector2(0, 0), rotationenemies, SpriteEffects.None, 0);
+                    float scaleenemies = 1f + (octopus1.Posicionbeatar.Y - camera.Position.Y) / 200f;
+                    spriteBatch.Draw(Enemytankimage1, diftance, null, Color.White, 0, new Vector2(0, 0), scaleenemies, SpriteEffects.None, 0);
                 }
                 if (Vector2.Distance(new Vector2(octopus2.Posicionbeatar.X, octopus2.Posicionbeatar.Z), new Vector2(camera.Position.X, camera.Position.Z)) <= 7800 && octopus2.Posicionbeatar.Y >= 0)
                 {
                     diftance2 *= 0.01125f;
                     diftance2 = Vector2.Transform(diftance2, Matrix.CreateRotationZ(camera.HeadingDegrees * MathHelper.Pi / 180));
                     diftance2 += RadarCenterPos;
-                    float rotationenemies;
-                    rotationenemies = 1f + (octopus2.Posicionbeatar.Y - camera.Position.Y) / 200f;
-                    spriteBatch.Draw(Enemytankimage1, diftance2, null, Color.White, 0, new Vector2(0, 0), rotationenemies, SpriteEffects.None, 0);
+                    float scaleenemies = 1f + (octopus2.Posicionbeatar.Y - camera.Position.Y) / 200f;
+                    spriteBatch.Draw(Enemytankimage1, diftance2, null, Color.White, 0, new Vector2(0, 0), scaleenemies, SpriteEffects.None, 0);
                 }
                 if (Vector2.Distance(new Vector2(octopus3.Posicionbeatar.X, octopus3.Posicionbeatar.Z), new Vector2(camera.Position.X, camera.Position.Z)) <= 7800 && octopus3.Posicionbeatar.Y >= 0)
                 {
                     diftance3 *= 0.01125f;
                     diftance3 = Vector2.Transform(diftance3, Matrix.CreateRotationZ(camera.HeadingDegrees * MathHelper.Pi / 180));
                     diftance3 += RadarCenterPos;
-                    float rotationenemies;
-                    rotationenemies = 1f + (octopus3.Posicionbeatar.Y - camera.Position.Y) / 200f;
-                    spriteBatch.Draw(Enemytankimage1, diftance3, null, Color.White, 0, new Vector2(0, 0), rotationenemies, SpriteEffects.None, 0);
+                    float scaleenemies = 1f + (octopus3.Posicionbeatar.Y - camera.Position.Y) / 200f;
+                    spriteBatch.Draw(Enemytankimage1, diftance3, null, Color.White, 0, new Vector2(0, 0), scaleenemies, SpriteEffects.None, 0);
                 }
                 if (Vector2.Distance(new Vector2(octopus4.Posicionbeatar.X, octopus4.Posicionbeatar.Z), new Vector2(camera.Position.X, camera.Position.Z)) <= 7800 && octopus4.Posicionbeatar.Y >= 0)
                 {
                     diftance4 *= 0.01125f;
                     diftance4 = Vector2.Transform(diftance4, Matrix.CreateRotationZ(camera.HeadingDegrees * MathHelper.Pi / 180));
                     diftance4 += RadarCenterPos;
-                    float rotationenemies;
-                    rotationenemies = 1f + (octopus4.Posicionbeatar.Y - camera.Position.Y) / 200f;
-                    spriteBatch.Draw(Enemytankimage1, diftance4, null, Color.White, 0, new Vector2(0, 0), rotationenemies, SpriteEffects.None, 0);
+                    float scaleenemies = 1f + (octopus4.Posicionbeatar.Y - camera.Position.Y) / 200f;
+                    spriteBatch.Draw(Enemytankimage1, diftance4, null, Color.White, 0, new Vector2(0, 0), scaleenemies, SpriteEffects.None, 0);
                 }
                 if (Vector2.Distance(new Vector2(bat1.Posicionbeatar.X, bat1.Posicionbeatar.Z), new Vector2(camera.Position.X, camera.Position.Z)) <= 7800 && bat1.Posicionbeatar.Y >= 0)
                 {
                     diftance5 *= 0.01125f;
                     diftance5 = Vector2.Transform(diftance5, Matrix.CreateRotationZ(camera.HeadingDegrees * MathHelper.Pi / 180));
                     diftance5 += RadarCenterPos;
-                    float rotationenemies;
-                    rotationenemies = 1f + (bat1.Posicionbeatar.Y - camera.Position.Y) / 200f;
-                    spriteBatch.Draw(Enemytankimage2, diftance5, null, Color.White, 0, new Vector2(0, 0), rotationenemies, SpriteEffects.None, 0);
+                    float scaleenemies = 1f + (bat1.Posicionbeatar.Y - camera.Position.Y) / 200f;
+                    spriteBatch.Draw(Enemytankimage2, diftance5, null, Color.White, 0, new Vector2(0, 0), scaleenemies, SpriteEffects.None, 0);
                 }
                 if (Vector2.Distance(new Vector2(bat2.Posicionbeatar.X, bat2.Posicionbeatar.Z), new Vector2(camera.Position.X, camera.Position.Z)) <= 7800 && bat2.Posicionbeatar.Y >= 0)
                 {
                     diftance6 *= 0.01125f;
                     diftance6 = Vector2.Transform(diftance6, Matrix.CreateRotationZ(camera.HeadingDegrees * MathHelper.Pi / 180));
                     diftance6 += RadarCenterPos;
-                    float rotationenemies;
-                    rotationenemies = 1f + (bat2.Posicionbeatar.Y - camera.Position.Y) / 200f;
-                    spriteBatch.Draw(Enemytankimage2, diftance6, null, Color.White, 0, new Vector2(0, 0), rotationenemies, SpriteEffects.None, 0);
+                    float scaleenemies = 1f + (bat2.Posicionbeatar.Y - camera.Position.Y) / 200f;
+                    spriteBatch.Draw(Enemytankimage2, diftance6, null, Color.White, 0, new Vector2(0, 0), scaleenemies, SpriteEffects.None, 0);
                 }
                 spriteBatch.End();
 
@@ -1328,7 +1298,7 @@ namespace The_War_of_the_end_of_the_days_II
                 if (mAlphaValue > 0)
                 {
                     spriteBatch.Begin(SpriteSortMode.FrontToBack, BlendState.Opaque, SamplerState.AnisotropicClamp, DepthStencilState.Default, RasterizerState.CullCounterClockwise);
-                    spriteBatch.Draw(mCatCreature, new Rectangle(0, 0, windowWidth, windowHeight), new Color(255, 255, 255, MathHelper.Clamp(mAlphaValue, 0, 255)));
+                    spriteBatch.Draw(sangre, new Rectangle(0, 0, windowWidth, windowHeight), new Color(255, 255, 255, MathHelper.Clamp(mAlphaValue, 0, 255)));
                     spriteBatch.End();
                 }
             }
@@ -1423,54 +1393,48 @@ namespace The_War_of_the_end_of_the_days_II
                     diftance *= 0.01125f;
                     diftance = Vector2.Transform(diftance, Matrix.CreateRotationZ(camera.HeadingDegrees * MathHelper.Pi / 180));
                     diftance += RadarCenterPos;
-                    float rotationenemies;
-                    rotationenemies = 1f + (octopus1.Posicionbeatar.Y - camera.Position.Y) / 200f;
-                    spriteBatch.Draw(Enemytankimage1, diftance, null, Color.White, 0, new Vector2(0, 0), rotationenemies, SpriteEffects.None, 0);
+                    float scaleenemies = 1f + (octopus1.Posicionbeatar.Y - camera.Position.Y) / 200f;
+                    spriteBatch.Draw(Enemytankimage1, diftance, null, Color.White, 0, new Vector2(0, 0), scaleenemies, SpriteEffects.None, 0);
                 }
                 if (Vector2.Distance(new Vector2(octopus2.Posicionbeatar.X, octopus2.Posicionbeatar.Z), new Vector2(camera.Position.X, camera.Position.Z)) <= 7800 && octopus2.Posicionbeatar.Y >= 0)
                 {
                     diftance2 *= 0.01125f;
                     diftance2 = Vector2.Transform(diftance2, Matrix.CreateRotationZ(camera.HeadingDegrees * MathHelper.Pi / 180));
                     diftance2 += RadarCenterPos;
-                    float rotationenemies;
-                    rotationenemies = 1f + (octopus2.Posicionbeatar.Y - camera.Position.Y) / 200f;
-                    spriteBatch.Draw(Enemytankimage1, diftance2, null, Color.White, 0, new Vector2(0, 0), rotationenemies, SpriteEffects.None, 0);
+                    float scaleenemies = 1f + (octopus2.Posicionbeatar.Y - camera.Position.Y) / 200f;
+                    spriteBatch.Draw(Enemytankimage1, diftance2, null, Color.White, 0, new Vector2(0, 0), scaleenemies, SpriteEffects.None, 0);
                 }
                 if (Vector2.Distance(new Vector2(octopus3.Posicionbeatar.X, octopus3.Posicionbeatar.Z), new Vector2(camera.Position.X, camera.Position.Z)) <= 7800 && octopus3.Posicionbeatar.Y >= 0)
                 {
                     diftance3 *= 0.01125f;
                     diftance3 = Vector2.Transform(diftance3, Matrix.CreateRotationZ(camera.HeadingDegrees * MathHelper.Pi / 180));
                     diftance3 += RadarCenterPos;
-                    float rotationenemies;
-                    rotationenemies = 1f + (octopus3.Posicionbeatar.Y - camera.Position.Y) / 200f;
-                    spriteBatch.Draw(Enemytankimage1, diftance3, null, Color.White, 0, new Vector2(0, 0), rotationenemies, SpriteEffects.None, 0);
+                    float scaleenemies = 1f + (octopus3.Posicionbeatar.Y - camera.Position.Y) / 200f;
+                    spriteBatch.Draw(Enemytankimage1, diftance3, null, Color.White, 0, new Vector2(0, 0), scaleenemies, SpriteEffects.None, 0);
                 }
                 if (Vector2.Distance(new Vector2(octopus4.Posicionbeatar.X, octopus4.Posicionbeatar.Z), new Vector2(camera.Position.X, camera.Position.Z)) <= 7800 && octopus4.Posicionbeatar.Y >= 0)
                 {
                     diftance4 *= 0.01125f;
                     diftance4 = Vector2.Transform(diftance4, Matrix.CreateRotationZ(camera.HeadingDegrees * MathHelper.Pi / 180));
                     diftance4 += RadarCenterPos;
-                    float rotationenemies;
-                    rotationenemies = 1f + (octopus4.Posicionbeatar.Y - camera.Position.Y) / 200f;
-                    spriteBatch.Draw(Enemytankimage1, diftance4, null, Color.White, 0, new Vector2(0, 0), rotationenemies, SpriteEffects.None, 0);
+                    float scaleenemies = 1f + (octopus4.Posicionbeatar.Y - camera.Position.Y) / 200f;
+                    spriteBatch.Draw(Enemytankimage1, diftance4, null, Color.White, 0, new Vector2(0, 0), scaleenemies, SpriteEffects.None, 0);
                 }
                 if (Vector2.Distance(new Vector2(bat1.Posicionbeatar.X, bat1.Posicionbeatar.Z), new Vector2(camera.Position.X, camera.Position.Z)) <= 7800 && bat1.Posicionbeatar.Y >= 0)
                 {
                     diftance5 *= 0.01125f;
                     diftance5 = Vector2.Transform(diftance5, Matrix.CreateRotationZ(camera.HeadingDegrees * MathHelper.Pi / 180));
                     diftance5 += RadarCenterPos;
-                    float rotationenemies;
-                    rotationenemies = 1f + (bat1.Posicionbeatar.Y - camera.Position.Y) / 200f;
-                    spriteBatch.Draw(Enemytankimage2, diftance5, null, Color.White, 0, new Vector2(0, 0), rotationenemies, SpriteEffects.None, 0);
+                    float scaleenemies = 1f + (bat1.Posicionbeatar.Y - camera.Position.Y) / 200f;
+                    spriteBatch.Draw(Enemytankimage2, diftance5, null, Color.White, 0, new Vector2(0, 0), scaleenemies, SpriteEffects.None, 0);
                 }
                 if (Vector2.Distance(new Vector2(bat2.Posicionbeatar.X, bat2.Posicionbeatar.Z), new Vector2(camera.Position.X, camera.Position.Z)) <= 7800 && bat2.Posicionbeatar.Y >= 0)
                 {
                     diftance6 *= 0.01125f;
                     diftance6 = Vector2.Transform(diftance6, Matrix.CreateRotationZ(camera.HeadingDegrees * MathHelper.Pi / 180));
                     diftance6 += RadarCenterPos;
-                    float rotationenemies;
-                    rotationenemies = 1f + (bat2.Posicionbeatar.Y - camera.Position.Y) / 200f;
-                    spriteBatch.Draw(Enemytankimage2, diftance6, null, Color.White, 0, new Vector2(0, 0), rotationenemies, SpriteEffects.None, 0);
+                    float scaleenemies = 1f + (bat2.Posicionbeatar.Y - camera.Position.Y) / 200f;
+                    spriteBatch.Draw(Enemytankimage2, diftance6, null, Color.White, 0, new Vector2(0, 0), scaleenemies, SpriteEffects.None, 0);
                 }
                 spriteBatch.End();
 
@@ -1536,7 +1500,7 @@ namespace The_War_of_the_end_of_the_days_II
                 if (mAlphaValue > 0)
                 {
                     spriteBatch.Begin(SpriteSortMode.FrontToBack, BlendState.Opaque, SamplerState.AnisotropicClamp, DepthStencilState.Default, RasterizerState.CullCounterClockwise);
-                    spriteBatch.Draw(mCatCreature, new Rectangle(0, 0, windowWidth, windowHeight), new Color(255, 255, 255, MathHelper.Clamp(mAlphaValue, 0, 255)));
+                    spriteBatch.Draw(sangre, new Rectangle(0, 0, windowWidth, windowHeight), new Color(255, 255, 255, MathHelper.Clamp(mAlphaValue, 0, 255)));
                     spriteBatch.End();
                 }
             }

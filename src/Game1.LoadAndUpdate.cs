@@ -84,7 +84,7 @@ namespace The_War_of_the_end_of_the_days_II
                 missiles[i].rotation = new Vector3(0, 0, 0);
             }
 
-            mCatCreature = Content.Load<Texture2D>("Textures\\Sangre1");
+            sangre = Content.Load<Texture2D>("Textures\\Sangre1");
 
             tanquedead = Content.Load<Texture2D>("Textures\\Tanquedead");
 

@@ -102,7 +102,7 @@ namespace The_War_of_the_end_of_the_days_II
         // objeto que encapsula las texturas del cielo
         SKYDOME skydome;
         Texture2D tanquedead;
-        Texture2D mCatCreature;
+        Texture2D sangre;
         //valores para el sistema que controlan la salud del tanque //
         int health;
         /// <summary>
