@@ -40,20 +40,20 @@ namespace The_War_of_the_end_of_the_days_II
                 if (controlpostank1 > 40 && barra2.Valor >= 10)
                 {
 
-                    // octupusposicionmin and octupusposicionman are shared fields that every
+                    // octopusposicionmin and octopusposicionmax are shared fields that every
                     // octopus reuses. Each branch writes them again right before reading them, so
                     // the order of the branches does not matter. The Y value stored here is never
                     // read back, since the Lerp below uses only X and Z and the height is taken
                     // straight from missilePower.
-                    octupusposicionmin = new Vector3(-166, missilePower, -7350);
-                    octupusposicionman = new Vector3(3100, missilePower, -13500);
+                    octopusposicionmin = new Vector3(-166, missilePower, -7350);
+                    octopusposicionmax = new Vector3(3100, missilePower, -13500);
                     // X and Z each take their own r.NextDouble() draw, so the point is spread over
                     // the whole rectangle instead of along its diagonal. Lerp(a, b, t) is a + (b -
                     // a) * t for t in [0, 1). For example, t = 0.5 on X gives -166 + 3266 * 0.5 =
                     // 1467. On Z the "max" corner is more negative than the "min" corner, which is
                     // fine for Lerp: t = 0.25 gives -7350 + (-6150) * 0.25 = -8887.5. Because
                     // NextDouble never returns 1, the exact max edge is never reached.
-                    octopus1.Posicionbeatar = new Vector3(MathHelper.Lerp(octupusposicionmin.X, octupusposicionman.X, (float)r.NextDouble()), missilePower, MathHelper.Lerp(octupusposicionmin.Z, octupusposicionman.Z, (float)r.NextDouble()));
+                    octopus1.Posicionbeatar = new Vector3(MathHelper.Lerp(octopusposicionmin.X, octopusposicionmax.X, (float)r.NextDouble()), missilePower, MathHelper.Lerp(octopusposicionmin.Z, octopusposicionmax.Z, (float)r.NextDouble()));
                 }
                 // This is the exact complement of the test above. For any counter past its
                 // threshold, one of the two branches always runs, so the enemy is either placed in
@@ -73,10 +73,10 @@ namespace The_War_of_the_end_of_the_days_II
                 if (controlpostank2 > 42 && barra2.Valor >= 10)
                 {
 
-                    octupusposicionmin = new Vector3(-166, missilePower, -7350);
-                    octupusposicionman = new Vector3(3100, missilePower, -13500);
+                    octopusposicionmin = new Vector3(-166, missilePower, -7350);
+                    octopusposicionmax = new Vector3(3100, missilePower, -13500);
                    
-                    octopus2.Posicionbeatar = new Vector3(MathHelper.Lerp(octupusposicionmin.X, octupusposicionman.X, (float)r.NextDouble()), missilePower, MathHelper.Lerp(octupusposicionmin.Z, octupusposicionman.Z, (float)r.NextDouble()));
+                    octopus2.Posicionbeatar = new Vector3(MathHelper.Lerp(octopusposicionmin.X, octopusposicionmax.X, (float)r.NextDouble()), missilePower, MathHelper.Lerp(octopusposicionmin.Z, octopusposicionmax.Z, (float)r.NextDouble()));
                 }
                 if (controlpostank2 > 42 && barra2.Valor < 10)
                 {
@@ -86,10 +86,10 @@ namespace The_War_of_the_end_of_the_days_II
                 if (controlpostank3 > 44 && barra2.Valor >= 10)
                 {
                    
-                    octupusposicionmin = new Vector3(-166, missilePower, -7350);
-                    octupusposicionman = new Vector3(3100, missilePower, -13500);
+                    octopusposicionmin = new Vector3(-166, missilePower, -7350);
+                    octopusposicionmax = new Vector3(3100, missilePower, -13500);
                   
-                    octopus3.Posicionbeatar = new Vector3(MathHelper.Lerp(octupusposicionmin.X, octupusposicionman.X, (float)r.NextDouble()), missilePower, MathHelper.Lerp(octupusposicionmin.Z, octupusposicionman.Z, (float)r.NextDouble()));
+                    octopus3.Posicionbeatar = new Vector3(MathHelper.Lerp(octopusposicionmin.X, octopusposicionmax.X, (float)r.NextDouble()), missilePower, MathHelper.Lerp(octopusposicionmin.Z, octopusposicionmax.Z, (float)r.NextDouble()));
                 }
                 if (controlpostank3 > 44 && barra2.Valor < 10)
                 {
@@ -99,29 +99,29 @@ namespace The_War_of_the_end_of_the_days_II
                 if (controlpostank4 > 46 && barra2.Valor >= 10)
                 {
                     
-                    octupusposicionmin = new Vector3(-166, missilePower, -7350);
-                    octupusposicionman = new Vector3(3100, missilePower, -13500);
+                    octopusposicionmin = new Vector3(-166, missilePower, -7350);
+                    octopusposicionmax = new Vector3(3100, missilePower, -13500);
                    
-                    octopus4.Posicionbeatar = new Vector3(MathHelper.Lerp(octupusposicionmin.X, octupusposicionman.X, (float)r.NextDouble()), missilePower, MathHelper.Lerp(octupusposicionmin.Z, octupusposicionman.Z, (float)r.NextDouble()));
+                    octopus4.Posicionbeatar = new Vector3(MathHelper.Lerp(octopusposicionmin.X, octopusposicionmax.X, (float)r.NextDouble()), missilePower, MathHelper.Lerp(octopusposicionmin.Z, octopusposicionmax.Z, (float)r.NextDouble()));
                 }
                 if (controlpostank4 > 46 && barra2.Valor < 10)
                 {
                    
                     octopus4.Posicionbeatar = new Vector3(-50000, -5000, -25000);
                 }
-                // The bats use their own batposicionmin and batposicionman fields, but the
+                // The bats use their own batposicionmin and batposicionmax fields, but the
                 // rectangle is the same as the octopuses' in this level. If you change one pair of
                 // bounds, change the other pair too, or the bats will appear in a different area.
                 if (controlpostank5 > 40 && barra2.Valor >= 10)
                 {
                     
                     batposicionmin = new Vector3(-166, missilePower, -7350);
-                    batposicionman = new Vector3(3100, missilePower, -13500);
+                    batposicionmax = new Vector3(3100, missilePower, -13500);
                    
                     // As with the octopuses, X and Z are drawn separately and the height is
                     // missilePower. Level 0 gives X in [-166, 3100) and Z between -7350 and
                     // -13500.
-                    bat1.Posicionbeatar = new Vector3(MathHelper.Lerp(batposicionmin.X, batposicionman.X, (float)r.NextDouble()), missilePower, MathHelper.Lerp(batposicionmin.Z, batposicionman.Z, (float)r.NextDouble()));
+                    bat1.Posicionbeatar = new Vector3(MathHelper.Lerp(batposicionmin.X, batposicionmax.X, (float)r.NextDouble()), missilePower, MathHelper.Lerp(batposicionmin.Z, batposicionmax.Z, (float)r.NextDouble()));
                 }
                 if (controlpostank5 > 40 && barra2.Valor < 10)
                 {
@@ -132,9 +132,9 @@ namespace The_War_of_the_end_of_the_days_II
                 {
                    
                     batposicionmin = new Vector3(-166, missilePower, -7350);
-                    batposicionman = new Vector3(3100, missilePower, -13500);
+                    batposicionmax = new Vector3(3100, missilePower, -13500);
                    
-                    bat2.Posicionbeatar = new Vector3(MathHelper.Lerp(batposicionmin.X, batposicionman.X, (float)r.NextDouble()), missilePower, MathHelper.Lerp(batposicionmin.Z, batposicionman.Z, (float)r.NextDouble()));
+                    bat2.Posicionbeatar = new Vector3(MathHelper.Lerp(batposicionmin.X, batposicionmax.X, (float)r.NextDouble()), missilePower, MathHelper.Lerp(batposicionmin.Z, batposicionmax.Z, (float)r.NextDouble()));
                 }
                 if (controlpostank6 > 40 && barra2.Valor < 10)
                 {
@@ -150,11 +150,11 @@ namespace The_War_of_the_end_of_the_days_II
                 if (controlpostank1 > 40 && barra2.Valor >= 10)
                 {
 
-                    octupusposicionmin = new Vector3(1627, missilePower, -341);
-                    octupusposicionman = new Vector3(7300, missilePower, -3864);
+                    octopusposicionmin = new Vector3(1627, missilePower, -341);
+                    octopusposicionmax = new Vector3(7300, missilePower, -3864);
                     // Example: with t = 0.5 on X and t = 0.5 on Z, the result is X = 1627 + 5673 *
                     // 0.5 = 4463.5 and Z = -341 + (-3523) * 0.5 = -2102.5.
-                    octopus1.Posicionbeatar = new Vector3(MathHelper.Lerp(octupusposicionmin.X, octupusposicionman.X, (float)r.NextDouble()), missilePower, MathHelper.Lerp(octupusposicionmin.Z, octupusposicionman.Z, (float)r.NextDouble()));
+                    octopus1.Posicionbeatar = new Vector3(MathHelper.Lerp(octopusposicionmin.X, octopusposicionmax.X, (float)r.NextDouble()), missilePower, MathHelper.Lerp(octopusposicionmin.Z, octopusposicionmax.Z, (float)r.NextDouble()));
                 }
                 if (controlpostank1 > 40 && barra2.Valor < 10)
                 {
@@ -164,9 +164,9 @@ namespace The_War_of_the_end_of_the_days_II
                 if (controlpostank2 > 42 && barra2.Valor >= 10)
                 {
 
-                    octupusposicionmin = new Vector3(1627, missilePower, -341);
-                    octupusposicionman = new Vector3(7300, missilePower, -3864);
-                    octopus2.Posicionbeatar = new Vector3(MathHelper.Lerp(octupusposicionmin.X, octupusposicionman.X, (float)r.NextDouble()), missilePower, MathHelper.Lerp(octupusposicionmin.Z, octupusposicionman.Z, (float)r.NextDouble()));
+                    octopusposicionmin = new Vector3(1627, missilePower, -341);
+                    octopusposicionmax = new Vector3(7300, missilePower, -3864);
+                    octopus2.Posicionbeatar = new Vector3(MathHelper.Lerp(octopusposicionmin.X, octopusposicionmax.X, (float)r.NextDouble()), missilePower, MathHelper.Lerp(octopusposicionmin.Z, octopusposicionmax.Z, (float)r.NextDouble()));
                 }
                 if (controlpostank2 > 42 && barra2.Valor < 10)
                 {
@@ -176,9 +176,9 @@ namespace The_War_of_the_end_of_the_days_II
                 if (controlpostank3 > 44 && barra2.Valor >= 10)
                 {
 
-                    octupusposicionmin = new Vector3(1627, missilePower, -341);
-                    octupusposicionman = new Vector3(7300, missilePower, -3864);
-                    octopus3.Posicionbeatar = new Vector3(MathHelper.Lerp(octupusposicionmin.X, octupusposicionman.X, (float)r.NextDouble()), missilePower, MathHelper.Lerp(octupusposicionmin.Z, octupusposicionman.Z, (float)r.NextDouble()));
+                    octopusposicionmin = new Vector3(1627, missilePower, -341);
+                    octopusposicionmax = new Vector3(7300, missilePower, -3864);
+                    octopus3.Posicionbeatar = new Vector3(MathHelper.Lerp(octopusposicionmin.X, octopusposicionmax.X, (float)r.NextDouble()), missilePower, MathHelper.Lerp(octopusposicionmin.Z, octopusposicionmax.Z, (float)r.NextDouble()));
                 }
                 if (controlpostank3 > 44 && barra2.Valor < 10)
                 {
@@ -188,9 +188,9 @@ namespace The_War_of_the_end_of_the_days_II
                 if (controlpostank4 > 46 && barra2.Valor >= 10)
                 {
 
-                    octupusposicionmin = new Vector3(1627, missilePower, -341);
-                    octupusposicionman = new Vector3(7300, missilePower, -3864);
-                    octopus4.Posicionbeatar = new Vector3(MathHelper.Lerp(octupusposicionmin.X, octupusposicionman.X, (float)r.NextDouble()), missilePower, MathHelper.Lerp(octupusposicionmin.Z, octupusposicionman.Z, (float)r.NextDouble()));
+                    octopusposicionmin = new Vector3(1627, missilePower, -341);
+                    octopusposicionmax = new Vector3(7300, missilePower, -3864);
+                    octopus4.Posicionbeatar = new Vector3(MathHelper.Lerp(octopusposicionmin.X, octopusposicionmax.X, (float)r.NextDouble()), missilePower, MathHelper.Lerp(octopusposicionmin.Z, octopusposicionmax.Z, (float)r.NextDouble()));
                 }
                 if (controlpostank4 > 46 && barra2.Valor < 10)
                 {
@@ -201,8 +201,8 @@ namespace The_War_of_the_end_of_the_days_II
                 {
 
                     batposicionmin = new Vector3(1627, missilePower, -341);
-                    batposicionman = new Vector3(7300, missilePower, -3864);
-                    bat1.Posicionbeatar = new Vector3(MathHelper.Lerp(batposicionmin.X, batposicionman.X, (float)r.NextDouble()), missilePower, MathHelper.Lerp(batposicionmin.Z, batposicionman.Z, (float)r.NextDouble()));
+                    batposicionmax = new Vector3(7300, missilePower, -3864);
+                    bat1.Posicionbeatar = new Vector3(MathHelper.Lerp(batposicionmin.X, batposicionmax.X, (float)r.NextDouble()), missilePower, MathHelper.Lerp(batposicionmin.Z, batposicionmax.Z, (float)r.NextDouble()));
 
                 }
                 if (controlpostank5 > 40 && barra2.Valor < 10)
@@ -214,8 +214,8 @@ namespace The_War_of_the_end_of_the_days_II
                 {
 
                     batposicionmin = new Vector3(1627, missilePower, -341);
-                    batposicionman = new Vector3(7300, missilePower, -3864);
-                    bat2.Posicionbeatar = new Vector3(MathHelper.Lerp(batposicionmin.X, batposicionman.X, (float)r.NextDouble()), missilePower, MathHelper.Lerp(batposicionmin.Z, batposicionman.Z, (float)r.NextDouble()));
+                    batposicionmax = new Vector3(7300, missilePower, -3864);
+                    bat2.Posicionbeatar = new Vector3(MathHelper.Lerp(batposicionmin.X, batposicionmax.X, (float)r.NextDouble()), missilePower, MathHelper.Lerp(batposicionmin.Z, batposicionmax.Z, (float)r.NextDouble()));
                 }
                 if (controlpostank6 > 40 && barra2.Valor < 10)
                 {
@@ -232,10 +232,10 @@ namespace The_War_of_the_end_of_the_days_II
                  if (controlpostank1 > 40 && barra2.Valor >= 10)
                     {
 
-                        octupusposicionmin = new Vector3(-840, missilePower, -916);
-                        octupusposicionman = new Vector3(4600, missilePower, -4393);
+                        octopusposicionmin = new Vector3(-840, missilePower, -916);
+                        octopusposicionmax = new Vector3(4600, missilePower, -4393);
                         // Example: t = 0.5 on X gives -840 + 5440 * 0.5 = 1880.
-                        octopus1.Posicionbeatar = new Vector3(MathHelper.Lerp(octupusposicionmin.X, octupusposicionman.X, (float)r.NextDouble()), missilePower, MathHelper.Lerp(octupusposicionmin.Z, octupusposicionman.Z, (float)r.NextDouble()));
+                        octopus1.Posicionbeatar = new Vector3(MathHelper.Lerp(octopusposicionmin.X, octopusposicionmax.X, (float)r.NextDouble()), missilePower, MathHelper.Lerp(octopusposicionmin.Z, octopusposicionmax.Z, (float)r.NextDouble()));
                     }
                     if (controlpostank1 > 40 && barra2.Valor < 10)
                     {
@@ -245,9 +245,9 @@ namespace The_War_of_the_end_of_the_days_II
                     if (controlpostank2 > 42 && barra2.Valor >= 10)
                     {
 
-                        octupusposicionmin = new Vector3(-840, missilePower, -916);
-                        octupusposicionman = new Vector3(4600, missilePower, -4393);
-                        octopus2.Posicionbeatar = new Vector3(MathHelper.Lerp(octupusposicionmin.X, octupusposicionman.X, (float)r.NextDouble()), missilePower, MathHelper.Lerp(octupusposicionmin.Z, octupusposicionman.Z, (float)r.NextDouble()));
+                        octopusposicionmin = new Vector3(-840, missilePower, -916);
+                        octopusposicionmax = new Vector3(4600, missilePower, -4393);
+                        octopus2.Posicionbeatar = new Vector3(MathHelper.Lerp(octopusposicionmin.X, octopusposicionmax.X, (float)r.NextDouble()), missilePower, MathHelper.Lerp(octopusposicionmin.Z, octopusposicionmax.Z, (float)r.NextDouble()));
                     }
                     if (controlpostank2 > 42 && barra2.Valor < 10)
                     {
@@ -257,9 +257,9 @@ namespace The_War_of_the_end_of_the_days_II
                     if (controlpostank3 > 44 && barra2.Valor >= 10)
                     {
 
-                        octupusposicionmin = new Vector3(-840, missilePower, -916);
-                        octupusposicionman = new Vector3(4600, missilePower, -4393);
-                        octopus3.Posicionbeatar = new Vector3(MathHelper.Lerp(octupusposicionmin.X, octupusposicionman.X, (float)r.NextDouble()), missilePower, MathHelper.Lerp(octupusposicionmin.Z, octupusposicionman.Z, (float)r.NextDouble()));
+                        octopusposicionmin = new Vector3(-840, missilePower, -916);
+                        octopusposicionmax = new Vector3(4600, missilePower, -4393);
+                        octopus3.Posicionbeatar = new Vector3(MathHelper.Lerp(octopusposicionmin.X, octopusposicionmax.X, (float)r.NextDouble()), missilePower, MathHelper.Lerp(octopusposicionmin.Z, octopusposicionmax.Z, (float)r.NextDouble()));
                     }
                     if (controlpostank3 > 44 && barra2.Valor < 10)
                     {
@@ -269,9 +269,9 @@ namespace The_War_of_the_end_of_the_days_II
                     if (controlpostank4 > 46 && barra2.Valor >= 10)
                     {
 
-                        octupusposicionmin = new Vector3(-840, missilePower, -916);
-                        octupusposicionman = new Vector3(4600, missilePower, -4393);
-                        octopus4.Posicionbeatar = new Vector3(MathHelper.Lerp(octupusposicionmin.X, octupusposicionman.X, (float)r.NextDouble()), missilePower, MathHelper.Lerp(octupusposicionmin.Z, octupusposicionman.Z, (float)r.NextDouble()));
+                        octopusposicionmin = new Vector3(-840, missilePower, -916);
+                        octopusposicionmax = new Vector3(4600, missilePower, -4393);
+                        octopus4.Posicionbeatar = new Vector3(MathHelper.Lerp(octopusposicionmin.X, octopusposicionmax.X, (float)r.NextDouble()), missilePower, MathHelper.Lerp(octopusposicionmin.Z, octopusposicionmax.Z, (float)r.NextDouble()));
                     }
                     if (controlpostank4 > 46 && barra2.Valor < 10)
                     {
@@ -282,8 +282,8 @@ namespace The_War_of_the_end_of_the_days_II
                     {
 
                         batposicionmin = new Vector3(-840, missilePower, -916);
-                        batposicionman = new Vector3(4600, missilePower, -4393);
-                        bat1.Posicionbeatar = new Vector3(MathHelper.Lerp(batposicionmin.X, batposicionman.X, (float)r.NextDouble()), missilePower, MathHelper.Lerp(batposicionmin.Z, batposicionman.Z, (float)r.NextDouble()));
+                        batposicionmax = new Vector3(4600, missilePower, -4393);
+                        bat1.Posicionbeatar = new Vector3(MathHelper.Lerp(batposicionmin.X, batposicionmax.X, (float)r.NextDouble()), missilePower, MathHelper.Lerp(batposicionmin.Z, batposicionmax.Z, (float)r.NextDouble()));
 
                     }
                     if (controlpostank5 > 40 && barra2.Valor < 10)
@@ -295,8 +295,8 @@ namespace The_War_of_the_end_of_the_days_II
                     {
                     
                         batposicionmin = new Vector3(-840, missilePower, -916);
-                        batposicionman = new Vector3(4600, missilePower, -4393);
-                        bat2.Posicionbeatar = new Vector3(MathHelper.Lerp(batposicionmin.X, batposicionman.X, (float)r.NextDouble()), missilePower, MathHelper.Lerp(batposicionmin.Z, batposicionman.Z, (float)r.NextDouble()));
+                        batposicionmax = new Vector3(4600, missilePower, -4393);
+                        bat2.Posicionbeatar = new Vector3(MathHelper.Lerp(batposicionmin.X, batposicionmax.X, (float)r.NextDouble()), missilePower, MathHelper.Lerp(batposicionmin.Z, batposicionmax.Z, (float)r.NextDouble()));
                     }
                     if (controlpostank6 > 40 && barra2.Valor < 10)
                     {
@@ -311,10 +311,10 @@ namespace The_War_of_the_end_of_the_days_II
                 if (controlpostank1 > 40 && barra2.Valor >= 10)
                 {
 
-                    octupusposicionmin = new Vector3(-5300, missilePower, -273);
-                    octupusposicionman = new Vector3(600, missilePower, -4095);
+                    octopusposicionmin = new Vector3(-5300, missilePower, -273);
+                    octopusposicionmax = new Vector3(600, missilePower, -4095);
                     // Example: t = 0.25 on X gives -5300 + 5900 * 0.25 = -3825.
-                    octopus1.Posicionbeatar = new Vector3(MathHelper.Lerp(octupusposicionmin.X, octupusposicionman.X, (float)r.NextDouble()), missilePower, MathHelper.Lerp(octupusposicionmin.Z, octupusposicionman.Z, (float)r.NextDouble()));
+                    octopus1.Posicionbeatar = new Vector3(MathHelper.Lerp(octopusposicionmin.X, octopusposicionmax.X, (float)r.NextDouble()), missilePower, MathHelper.Lerp(octopusposicionmin.Z, octopusposicionmax.Z, (float)r.NextDouble()));
                 }
                 if (controlpostank1 > 40 && barra2.Valor < 10)
                 {
@@ -324,9 +324,9 @@ namespace The_War_of_the_end_of_the_days_II
                 if (controlpostank2 > 42 && barra2.Valor >= 10)
                 {
 
-                    octupusposicionmin = new Vector3(-5300, missilePower, -273);
-                    octupusposicionman = new Vector3(600, missilePower, -4095);
-                    octopus2.Posicionbeatar = new Vector3(MathHelper.Lerp(octupusposicionmin.X, octupusposicionman.X, (float)r.NextDouble()), missilePower, MathHelper.Lerp(octupusposicionmin.Z, octupusposicionman.Z, (float)r.NextDouble()));
+                    octopusposicionmin = new Vector3(-5300, missilePower, -273);
+                    octopusposicionmax = new Vector3(600, missilePower, -4095);
+                    octopus2.Posicionbeatar = new Vector3(MathHelper.Lerp(octopusposicionmin.X, octopusposicionmax.X, (float)r.NextDouble()), missilePower, MathHelper.Lerp(octopusposicionmin.Z, octopusposicionmax.Z, (float)r.NextDouble()));
                 }
                 if (controlpostank2 > 42 && barra2.Valor < 10)
                 {
@@ -336,9 +336,9 @@ namespace The_War_of_the_end_of_the_days_II
                 if (controlpostank3 > 44 && barra2.Valor >= 10)
                 {
 
-                    octupusposicionmin = new Vector3(-5300, missilePower, -273);
-                    octupusposicionman = new Vector3(600, missilePower, -4095);
-                    octopus3.Posicionbeatar = new Vector3(MathHelper.Lerp(octupusposicionmin.X, octupusposicionman.X, (float)r.NextDouble()), missilePower, MathHelper.Lerp(octupusposicionmin.Z, octupusposicionman.Z, (float)r.NextDouble()));
+                    octopusposicionmin = new Vector3(-5300, missilePower, -273);
+                    octopusposicionmax = new Vector3(600, missilePower, -4095);
+                    octopus3.Posicionbeatar = new Vector3(MathHelper.Lerp(octopusposicionmin.X, octopusposicionmax.X, (float)r.NextDouble()), missilePower, MathHelper.Lerp(octopusposicionmin.Z, octopusposicionmax.Z, (float)r.NextDouble()));
                 }
                 if (controlpostank3 > 44 && barra2.Valor < 10)
                 {
@@ -348,9 +348,9 @@ namespace The_War_of_the_end_of_the_days_II
                 if (controlpostank4 > 46 && barra2.Valor >= 10)
                 {
 
-                    octupusposicionmin = new Vector3(-5300, missilePower, -273);
-                    octupusposicionman = new Vector3(600, missilePower, -4095);
-                    octopus4.Posicionbeatar = new Vector3(MathHelper.Lerp(octupusposicionmin.X, octupusposicionman.X, (float)r.NextDouble()), missilePower, MathHelper.Lerp(octupusposicionmin.Z, octupusposicionman.Z, (float)r.NextDouble()));
+                    octopusposicionmin = new Vector3(-5300, missilePower, -273);
+                    octopusposicionmax = new Vector3(600, missilePower, -4095);
+                    octopus4.Posicionbeatar = new Vector3(MathHelper.Lerp(octopusposicionmin.X, octopusposicionmax.X, (float)r.NextDouble()), missilePower, MathHelper.Lerp(octopusposicionmin.Z, octopusposicionmax.Z, (float)r.NextDouble()));
                 }
                 if (controlpostank4 > 46 && barra2.Valor < 10)
                 {
@@ -361,8 +361,8 @@ namespace The_War_of_the_end_of_the_days_II
                 {
 
                     batposicionmin = new Vector3(-5300, missilePower, -273);
-                    batposicionman = new Vector3(600, missilePower, -4095);
-                    bat1.Posicionbeatar = new Vector3(MathHelper.Lerp(batposicionmin.X, batposicionman.X, (float)r.NextDouble()), missilePower, MathHelper.Lerp(batposicionmin.Z, batposicionman.Z, (float)r.NextDouble()));
+                    batposicionmax = new Vector3(600, missilePower, -4095);
+                    bat1.Posicionbeatar = new Vector3(MathHelper.Lerp(batposicionmin.X, batposicionmax.X, (float)r.NextDouble()), missilePower, MathHelper.Lerp(batposicionmin.Z, batposicionmax.Z, (float)r.NextDouble()));
 
                 }
                 if (controlpostank5 > 40 && barra2.Valor < 10)
@@ -374,8 +374,8 @@ namespace The_War_of_the_end_of_the_days_II
                 {
                    
                     batposicionmin = new Vector3(-5300, missilePower, -273);
-                    batposicionman = new Vector3(600, missilePower, -4095);
-                    bat2.Posicionbeatar = new Vector3(MathHelper.Lerp(batposicionmin.X, batposicionman.X, (float)r.NextDouble()), missilePower, MathHelper.Lerp(batposicionmin.Z, batposicionman.Z, (float)r.NextDouble()));
+                    batposicionmax = new Vector3(600, missilePower, -4095);
+                    bat2.Posicionbeatar = new Vector3(MathHelper.Lerp(batposicionmin.X, batposicionmax.X, (float)r.NextDouble()), missilePower, MathHelper.Lerp(batposicionmin.Z, batposicionmax.Z, (float)r.NextDouble()));
                 }
                 if (controlpostank6 > 40 && barra2.Valor < 10)
                 {
@@ -391,10 +391,10 @@ namespace The_War_of_the_end_of_the_days_II
                 if (controlpostank1 > 40 && barra2.Valor >= 10)
                 {
 
-                    octupusposicionmin = new Vector3(-1428, missilePower, -418);
-                    octupusposicionman = new Vector3(350, missilePower, -2566);
+                    octopusposicionmin = new Vector3(-1428, missilePower, -418);
+                    octopusposicionmax = new Vector3(350, missilePower, -2566);
                     // Example: t = 0.5 on Z gives -418 + (-2148) * 0.5 = -1492.
-                    octopus1.Posicionbeatar = new Vector3(MathHelper.Lerp(octupusposicionmin.X, octupusposicionman.X, (float)r.NextDouble()), missilePower, MathHelper.Lerp(octupusposicionmin.Z, octupusposicionman.Z, (float)r.NextDouble()));
+                    octopus1.Posicionbeatar = new Vector3(MathHelper.Lerp(octopusposicionmin.X, octopusposicionmax.X, (float)r.NextDouble()), missilePower, MathHelper.Lerp(octopusposicionmin.Z, octopusposicionmax.Z, (float)r.NextDouble()));
                 }
                 if (controlpostank1 > 40 && barra2.Valor < 10)
                 {
@@ -404,10 +404,10 @@ namespace The_War_of_the_end_of_the_days_II
                 if (controlpostank2 > 42 && barra2.Valor >= 10)
                 {
 
-                    octupusposicionmin = new Vector3(-1428, missilePower, -418);
-                    octupusposicionman = new Vector3(350, missilePower, -2566);
+                    octopusposicionmin = new Vector3(-1428, missilePower, -418);
+                    octopusposicionmax = new Vector3(350, missilePower, -2566);
 
-                    octopus2.Posicionbeatar = new Vector3(MathHelper.Lerp(octupusposicionmin.X, octupusposicionman.X, (float)r.NextDouble()), missilePower, MathHelper.Lerp(octupusposicionmin.Z, octupusposicionman.Z, (float)r.NextDouble()));
+                    octopus2.Posicionbeatar = new Vector3(MathHelper.Lerp(octopusposicionmin.X, octopusposicionmax.X, (float)r.NextDouble()), missilePower, MathHelper.Lerp(octopusposicionmin.Z, octopusposicionmax.Z, (float)r.NextDouble()));
                 }
                 if (controlpostank2 > 42 && barra2.Valor < 10)
                 {
@@ -417,10 +417,10 @@ namespace The_War_of_the_end_of_the_days_II
                 if (controlpostank3 > 44 && barra2.Valor >= 10)
                 {
 
-                    octupusposicionmin = new Vector3(-1428, missilePower, -418);
-                    octupusposicionman = new Vector3(350, missilePower, -2566);
+                    octopusposicionmin = new Vector3(-1428, missilePower, -418);
+                    octopusposicionmax = new Vector3(350, missilePower, -2566);
                    
-                    octopus3.Posicionbeatar = new Vector3(MathHelper.Lerp(octupusposicionmin.X, octupusposicionman.X, (float)r.NextDouble()), missilePower, MathHelper.Lerp(octupusposicionmin.Z, octupusposicionman.Z, (float)r.NextDouble()));
+                    octopus3.Posicionbeatar = new Vector3(MathHelper.Lerp(octopusposicionmin.X, octopusposicionmax.X, (float)r.NextDouble()), missilePower, MathHelper.Lerp(octopusposicionmin.Z, octopusposicionmax.Z, (float)r.NextDouble()));
                 }
                 if (controlpostank3 > 44 && barra2.Valor < 10)
                 {
@@ -430,10 +430,10 @@ namespace The_War_of_the_end_of_the_days_II
                 if (controlpostank4 > 46 && barra2.Valor >= 10)
                 {
 
-                    octupusposicionmin = new Vector3(-1428, missilePower, -418);
-                    octupusposicionman = new Vector3(350, missilePower, -2566);
+                    octopusposicionmin = new Vector3(-1428, missilePower, -418);
+                    octopusposicionmax = new Vector3(350, missilePower, -2566);
                    
-                    octopus4.Posicionbeatar = new Vector3(MathHelper.Lerp(octupusposicionmin.X, octupusposicionman.X, (float)r.NextDouble()), missilePower, MathHelper.Lerp(octupusposicionmin.Z, octupusposicionman.Z, (float)r.NextDouble()));
+                    octopus4.Posicionbeatar = new Vector3(MathHelper.Lerp(octopusposicionmin.X, octopusposicionmax.X, (float)r.NextDouble()), missilePower, MathHelper.Lerp(octopusposicionmin.Z, octopusposicionmax.Z, (float)r.NextDouble()));
                 }
                 if (controlpostank4 > 46 && barra2.Valor < 10)
                 {
@@ -447,10 +447,10 @@ namespace The_War_of_the_end_of_the_days_II
                     // The bat area is therefore 30 units shorter along Z. Treat the two values as
                     // separate if you edit either one.
                     batposicionmin = new Vector3(-1428, missilePower, -448);
-                    batposicionman = new Vector3(350, missilePower, -2566);
+                    batposicionmax = new Vector3(350, missilePower, -2566);
 
                     // With the -448 edge, t = 0.5 on Z gives -448 + (-2118) * 0.5 = -1507.
-                    bat1.Posicionbeatar = new Vector3(MathHelper.Lerp(batposicionmin.X, batposicionman.X, (float)r.NextDouble()), missilePower, MathHelper.Lerp(batposicionmin.Z, batposicionman.Z, (float)r.NextDouble()));
+                    bat1.Posicionbeatar = new Vector3(MathHelper.Lerp(batposicionmin.X, batposicionmax.X, (float)r.NextDouble()), missilePower, MathHelper.Lerp(batposicionmin.Z, batposicionmax.Z, (float)r.NextDouble()));
 
                 }
                 if (controlpostank5 > 40 && barra2.Valor < 10)
@@ -462,8 +462,8 @@ namespace The_War_of_the_end_of_the_days_II
                 {
                   
                     batposicionmin = new Vector3(-1428, missilePower, -448);
-                    batposicionman = new Vector3(350, missilePower, -2566);
-                    bat2.Posicionbeatar = new Vector3(MathHelper.Lerp(batposicionmin.X, batposicionman.X, (float)r.NextDouble()), missilePower, MathHelper.Lerp(batposicionmin.Z, batposicionman.Z, (float)r.NextDouble()));
+                    batposicionmax = new Vector3(350, missilePower, -2566);
+                    bat2.Posicionbeatar = new Vector3(MathHelper.Lerp(batposicionmin.X, batposicionmax.X, (float)r.NextDouble()), missilePower, MathHelper.Lerp(batposicionmin.Z, batposicionmax.Z, (float)r.NextDouble()));
                 }
                 if (controlpostank6 > 40 && barra2.Valor < 10)
                 {
@@ -480,11 +480,11 @@ namespace The_War_of_the_end_of_the_days_II
                 if (controlpostank1 > 40 && barra2.Valor >= 10)
                 {
 
-                    octupusposicionmin = new Vector3(-890, missilePower, -2361);
-                    octupusposicionman = new Vector3(660, missilePower, -6880);
+                    octopusposicionmin = new Vector3(-890, missilePower, -2361);
+                    octopusposicionmax = new Vector3(660, missilePower, -6880);
                     // Example: t = 0.5 on X gives -890 + 1550 * 0.5 = -115, and t = 0.5 on Z gives
                     // -2361 + (-4519) * 0.5 = -4620.5.
-                    octopus1.Posicionbeatar = new Vector3(MathHelper.Lerp(octupusposicionmin.X, octupusposicionman.X, (float)r.NextDouble()), missilePower, MathHelper.Lerp(octupusposicionmin.Z, octupusposicionman.Z, (float)r.NextDouble()));
+                    octopus1.Posicionbeatar = new Vector3(MathHelper.Lerp(octopusposicionmin.X, octopusposicionmax.X, (float)r.NextDouble()), missilePower, MathHelper.Lerp(octopusposicionmin.Z, octopusposicionmax.Z, (float)r.NextDouble()));
 
                 }
                 if (controlpostank1 > 40 && barra2.Valor < 10)
@@ -495,9 +495,9 @@ namespace The_War_of_the_end_of_the_days_II
                 if (controlpostank2 > 42 && barra2.Valor >= 10)
                 {
 
-                    octupusposicionmin = new Vector3(-890, missilePower, -2361);
-                    octupusposicionman = new Vector3(660, missilePower, -6880);
-                    octopus2.Posicionbeatar = new Vector3(MathHelper.Lerp(octupusposicionmin.X, octupusposicionman.X, (float)r.NextDouble()), missilePower, MathHelper.Lerp(octupusposicionmin.Z, octupusposicionman.Z, (float)r.NextDouble()));
+                    octopusposicionmin = new Vector3(-890, missilePower, -2361);
+                    octopusposicionmax = new Vector3(660, missilePower, -6880);
+                    octopus2.Posicionbeatar = new Vector3(MathHelper.Lerp(octopusposicionmin.X, octopusposicionmax.X, (float)r.NextDouble()), missilePower, MathHelper.Lerp(octopusposicionmin.Z, octopusposicionmax.Z, (float)r.NextDouble()));
                 }
                 if (controlpostank2 > 42 && barra2.Valor < 10)
                 {
@@ -507,9 +507,9 @@ namespace The_War_of_the_end_of_the_days_II
                 if (controlpostank3 > 44 && barra2.Valor >= 10)
                 {
 
-                    octupusposicionmin = new Vector3(-890, missilePower, -2361);
-                    octupusposicionman = new Vector3(660, missilePower, -6880);
-                    octopus3.Posicionbeatar = new Vector3(MathHelper.Lerp(octupusposicionmin.X, octupusposicionman.X, (float)r.NextDouble()), missilePower, MathHelper.Lerp(octupusposicionmin.Z, octupusposicionman.Z, (float)r.NextDouble()));
+                    octopusposicionmin = new Vector3(-890, missilePower, -2361);
+                    octopusposicionmax = new Vector3(660, missilePower, -6880);
+                    octopus3.Posicionbeatar = new Vector3(MathHelper.Lerp(octopusposicionmin.X, octopusposicionmax.X, (float)r.NextDouble()), missilePower, MathHelper.Lerp(octopusposicionmin.Z, octopusposicionmax.Z, (float)r.NextDouble()));
 
                 }
                 if (controlpostank3 > 44 && barra2.Valor < 10)
@@ -520,9 +520,9 @@ namespace The_War_of_the_end_of_the_days_II
                 if (controlpostank4 > 46 && barra2.Valor >= 10)
                 {
 
-                    octupusposicionmin = new Vector3(-890, missilePower, -2361);
-                    octupusposicionman = new Vector3(660, missilePower, -6880);
-                    octopus4.Posicionbeatar = new Vector3(MathHelper.Lerp(octupusposicionmin.X, octupusposicionman.X, (float)r.NextDouble()), missilePower, MathHelper.Lerp(octupusposicionmin.Z, octupusposicionman.Z, (float)r.NextDouble()));
+                    octopusposicionmin = new Vector3(-890, missilePower, -2361);
+                    octopusposicionmax = new Vector3(660, missilePower, -6880);
+                    octopus4.Posicionbeatar = new Vector3(MathHelper.Lerp(octopusposicionmin.X, octopusposicionmax.X, (float)r.NextDouble()), missilePower, MathHelper.Lerp(octopusposicionmin.Z, octopusposicionmax.Z, (float)r.NextDouble()));
 
                 }
                 if (controlpostank4 > 46 && barra2.Valor < 10)
@@ -534,8 +534,8 @@ namespace The_War_of_the_end_of_the_days_II
                 {
 
                     batposicionmin = new Vector3(-890, missilePower, -2361);
-                    batposicionman = new Vector3(660, missilePower, -6880);
-                    bat1.Posicionbeatar = new Vector3(MathHelper.Lerp(batposicionmin.X, batposicionman.X, (float)r.NextDouble()), missilePower, MathHelper.Lerp(batposicionmin.Z, batposicionman.Z, (float)r.NextDouble()));
+                    batposicionmax = new Vector3(660, missilePower, -6880);
+                    bat1.Posicionbeatar = new Vector3(MathHelper.Lerp(batposicionmin.X, batposicionmax.X, (float)r.NextDouble()), missilePower, MathHelper.Lerp(batposicionmin.Z, batposicionmax.Z, (float)r.NextDouble()));
 
                 }
                 if (controlpostank5 > 40 && barra2.Valor < 10)
@@ -547,8 +547,8 @@ namespace The_War_of_the_end_of_the_days_II
                 {
 
                     batposicionmin = new Vector3(-890, missilePower, -2361);
-                    batposicionman = new Vector3(660, missilePower, -6880);
-                    bat2.Posicionbeatar = new Vector3(MathHelper.Lerp(batposicionmin.X, batposicionman.X, (float)r.NextDouble()), missilePower, MathHelper.Lerp(batposicionmin.Z, batposicionman.Z, (float)r.NextDouble()));
+                    batposicionmax = new Vector3(660, missilePower, -6880);
+                    bat2.Posicionbeatar = new Vector3(MathHelper.Lerp(batposicionmin.X, batposicionmax.X, (float)r.NextDouble()), missilePower, MathHelper.Lerp(batposicionmin.Z, batposicionmax.Z, (float)r.NextDouble()));
 
                 }
                 if (controlpostank6 > 40 && barra2.Valor < 10)
@@ -565,12 +565,12 @@ namespace The_War_of_the_end_of_the_days_II
                 if (controlpostank1 > 40 && barra2.Valor >= 10)
                 {
 
-                    octupusposicionmin = new Vector3(-890, missilePower, -2361);
-                    octupusposicionman = new Vector3(660, missilePower, -6880);
+                    octopusposicionmin = new Vector3(-890, missilePower, -2361);
+                    octopusposicionmax = new Vector3(660, missilePower, -6880);
                     // Every branch draws from the same r, in enemy order, so the sequence of
                     // random values depends on how many enemies are past their thresholds on a
                     // given call.
-                    octopus1.Posicionbeatar = new Vector3(MathHelper.Lerp(octupusposicionmin.X, octupusposicionman.X, (float)r.NextDouble()), missilePower, MathHelper.Lerp(octupusposicionmin.Z, octupusposicionman.Z, (float)r.NextDouble()));
+                    octopus1.Posicionbeatar = new Vector3(MathHelper.Lerp(octopusposicionmin.X, octopusposicionmax.X, (float)r.NextDouble()), missilePower, MathHelper.Lerp(octopusposicionmin.Z, octopusposicionmax.Z, (float)r.NextDouble()));
 
                 }
                 if (controlpostank1 > 40 && barra2.Valor < 10)
@@ -581,9 +581,9 @@ namespace The_War_of_the_end_of_the_days_II
                 if (controlpostank2 > 42 && barra2.Valor >= 10)
                 {
 
-                    octupusposicionmin = new Vector3(-890, missilePower, -2361);
-                    octupusposicionman = new Vector3(660, missilePower, -6880);
-                    octopus2.Posicionbeatar = new Vector3(MathHelper.Lerp(octupusposicionmin.X, octupusposicionman.X, (float)r.NextDouble()), missilePower, MathHelper.Lerp(octupusposicionmin.Z, octupusposicionman.Z, (float)r.NextDouble()));
+                    octopusposicionmin = new Vector3(-890, missilePower, -2361);
+                    octopusposicionmax = new Vector3(660, missilePower, -6880);
+                    octopus2.Posicionbeatar = new Vector3(MathHelper.Lerp(octopusposicionmin.X, octopusposicionmax.X, (float)r.NextDouble()), missilePower, MathHelper.Lerp(octopusposicionmin.Z, octopusposicionmax.Z, (float)r.NextDouble()));
                 }
                 if (controlpostank2 > 42 && barra2.Valor < 10)
                 {
@@ -593,9 +593,9 @@ namespace The_War_of_the_end_of_the_days_II
                 if (controlpostank3 > 44 && barra2.Valor >= 10)
                 {
 
-                    octupusposicionmin = new Vector3(-890, missilePower, -2361);
-                    octupusposicionman = new Vector3(660, missilePower, -6880);
-                    octopus3.Posicionbeatar = new Vector3(MathHelper.Lerp(octupusposicionmin.X, octupusposicionman.X, (float)r.NextDouble()), missilePower, MathHelper.Lerp(octupusposicionmin.Z, octupusposicionman.Z, (float)r.NextDouble()));
+                    octopusposicionmin = new Vector3(-890, missilePower, -2361);
+                    octopusposicionmax = new Vector3(660, missilePower, -6880);
+                    octopus3.Posicionbeatar = new Vector3(MathHelper.Lerp(octopusposicionmin.X, octopusposicionmax.X, (float)r.NextDouble()), missilePower, MathHelper.Lerp(octopusposicionmin.Z, octopusposicionmax.Z, (float)r.NextDouble()));
 
                 }
                 if (controlpostank3 > 44 && barra2.Valor < 10)
@@ -606,9 +606,9 @@ namespace The_War_of_the_end_of_the_days_II
                 if (controlpostank4 > 46 && barra2.Valor >= 10)
                 {
 
-                    octupusposicionmin = new Vector3(-890, missilePower, -2361);
-                    octupusposicionman = new Vector3(660, missilePower, -6880);
-                    octopus4.Posicionbeatar = new Vector3(MathHelper.Lerp(octupusposicionmin.X, octupusposicionman.X, (float)r.NextDouble()), missilePower, MathHelper.Lerp(octupusposicionmin.Z, octupusposicionman.Z, (float)r.NextDouble()));
+                    octopusposicionmin = new Vector3(-890, missilePower, -2361);
+                    octopusposicionmax = new Vector3(660, missilePower, -6880);
+                    octopus4.Posicionbeatar = new Vector3(MathHelper.Lerp(octopusposicionmin.X, octopusposicionmax.X, (float)r.NextDouble()), missilePower, MathHelper.Lerp(octopusposicionmin.Z, octopusposicionmax.Z, (float)r.NextDouble()));
 
                 }
                 if (controlpostank4 > 46 && barra2.Valor < 10)
@@ -620,8 +620,8 @@ namespace The_War_of_the_end_of_the_days_II
                 {
 
                     batposicionmin = new Vector3(-890, missilePower, -2361);
-                    batposicionman = new Vector3(660, missilePower, -6880);
-                    bat1.Posicionbeatar = new Vector3(MathHelper.Lerp(batposicionmin.X, batposicionman.X, (float)r.NextDouble()), missilePower, MathHelper.Lerp(batposicionmin.Z, batposicionman.Z, (float)r.NextDouble()));
+                    batposicionmax = new Vector3(660, missilePower, -6880);
+                    bat1.Posicionbeatar = new Vector3(MathHelper.Lerp(batposicionmin.X, batposicionmax.X, (float)r.NextDouble()), missilePower, MathHelper.Lerp(batposicionmin.Z, batposicionmax.Z, (float)r.NextDouble()));
 
                 }
                 if (controlpostank5 > 40 && barra2.Valor < 10)
@@ -633,8 +633,8 @@ namespace The_War_of_the_end_of_the_days_II
                 {
 
                     batposicionmin = new Vector3(-890, missilePower, -2361);
-                    batposicionman = new Vector3(660, missilePower, -6880);
-                    bat2.Posicionbeatar = new Vector3(MathHelper.Lerp(batposicionmin.X, batposicionman.X, (float)r.NextDouble()), missilePower, MathHelper.Lerp(batposicionmin.Z, batposicionman.Z, (float)r.NextDouble()));
+                    batposicionmax = new Vector3(660, missilePower, -6880);
+                    bat2.Posicionbeatar = new Vector3(MathHelper.Lerp(batposicionmin.X, batposicionmax.X, (float)r.NextDouble()), missilePower, MathHelper.Lerp(batposicionmin.Z, batposicionmax.Z, (float)r.NextDouble()));
 
                 }
                 if (controlpostank6 > 40 && barra2.Valor < 10)

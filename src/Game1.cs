@@ -205,18 +205,18 @@ namespace The_War_of_the_end_of_the_days_II
         /// </summary>
         Random r = new Random();
         /// <summary>
-        /// The min and man vectors bound the box where octopuses are placed: X from -896 to 650, Z
+        /// The min and max vectors bound the box where octopuses are placed: X from -896 to 650, Z
         /// from -2500 to -6800.
         /// </summary>
-        Vector3 octupusposicionmin = new Vector3(-896, 0, -2500); // este valor es para el nivel 2
-        Vector3 octupusposicionman = new Vector3(650, 0, -6800);
+        Vector3 octopusposicionmin = new Vector3(-896, 0, -2500); // este valor es para el nivel 2
+        Vector3 octopusposicionmax = new Vector3(650, 0, -6800);
         /// <summary>
         /// The bat box matches the octopus box in X and Z but sits between heights 800 and 2500.
         /// </summary>
         Vector3 batposicionmin= new Vector3(-896, 800, -2500);
-        Vector3 batposicionman = new Vector3(650, 2500, -6800);
+        Vector3 batposicionmax = new Vector3(650, 2500, -6800);
 
-        int numoctupus = 8;
+        int numoctopus = 8;
 
         int mAlphaValue1 = 255;
         int mAlphaValue2 = 180;
