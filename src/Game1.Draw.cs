@@ -65,19 +65,15 @@ namespace The_War_of_the_end_of_the_days_II
                 // sprite colours and textures is not used for blending.
                 spriteBatch.Begin(SpriteSortMode.FrontToBack, BlendState.Opaque, SamplerState.AnisotropicClamp, DepthStencilState.Default, RasterizerState.CullCounterClockwise);
 
+                // The labels sit at x = 150 on rows 50, 90, 130 and 170, beside the four bars.
+                // Only the labels are drawn here; no values are appended to them.
                 string _health = "HEALTH: ";
-                // The y coordinate is whatever missilePower holds this frame, so this label's
-                // height follows that field.
-                spriteBatch.DrawString(Puntaje, _health, new Vector2(150, missilePower), Color.LightBlue);
+                spriteBatch.DrawString(Puntaje, _health, new Vector2(150, 50), Color.LightBlue);
 
                 string _enemies = "ENEMIES: ";
-                // The y coordinate is RadarScreenRadius, so changing the radar size also moves
-                // this label.
-                spriteBatch.DrawString(Puntaje, _enemies, new Vector2(150, RadarScreenRadius), Color.LightBlue);
+                spriteBatch.DrawString(Puntaje, _enemies, new Vector2(150, 90), Color.LightBlue);
 
                 string _lives = "LIVES: ";
-                // LIVES and BULLETS sit at fixed rows 130 and 170, both at x = 150. Only the
-                // labels are drawn here; no values are appended to them.
                 spriteBatch.DrawString(Puntaje, _lives, new Vector2(150, 130), Color.LightBlue);
 
                 string _bullets = "BULLETS: ";
@@ -325,10 +321,10 @@ namespace The_War_of_the_end_of_the_days_II
                 spriteBatch.Begin(SpriteSortMode.FrontToBack, BlendState.Opaque, SamplerState.AnisotropicClamp, DepthStencilState.Default, RasterizerState.CullCounterClockwise);
 
                 string _health = "HEALTH: ";
-                spriteBatch.DrawString(Puntaje, _health, new Vector2(150, missilePower), Color.LightBlue);
+                spriteBatch.DrawString(Puntaje, _health, new Vector2(150, 50), Color.LightBlue);
 
                 string _enemies = "ENEMIES: ";
-                spriteBatch.DrawString(Puntaje, _enemies, new Vector2(150, RadarScreenRadius), Color.LightBlue);
+                spriteBatch.DrawString(Puntaje, _enemies, new Vector2(150, 90), Color.LightBlue);
 
                 string _lives = "LIVES: ";
                 spriteBatch.DrawString(Puntaje, _lives, new Vector2(150, 130), Color.LightBlue);
@@ -530,10 +526,10 @@ namespace The_War_of_the_end_of_the_days_II
                 spriteBatch.Begin(SpriteSortMode.FrontToBack, BlendState.Opaque, SamplerState.AnisotropicClamp, DepthStencilState.Default, RasterizerState.CullCounterClockwise);
 
                 string _health = "HEALTH: ";
-                spriteBatch.DrawString(Puntaje, _health, new Vector2(150, missilePower), Color.LightBlue);
+                spriteBatch.DrawString(Puntaje, _health, new Vector2(150, 50), Color.LightBlue);
 
                 string _enemies = "ENEMIES: ";
-                spriteBatch.DrawString(Puntaje, _enemies, new Vector2(150, RadarScreenRadius), Color.LightBlue);
+                spriteBatch.DrawString(Puntaje, _enemies, new Vector2(150, 90), Color.LightBlue);
 
                 string _lives = "LIVES: ";
                 spriteBatch.DrawString(Puntaje, _lives, new Vector2(150, 130), Color.LightBlue);
@@ -723,10 +719,10 @@ namespace The_War_of_the_end_of_the_days_II
                 spriteBatch.Begin(SpriteSortMode.FrontToBack, BlendState.Opaque, SamplerState.AnisotropicClamp, DepthStencilState.Default, RasterizerState.CullCounterClockwise);
 
                 string _health = "HEALTH: ";
-                spriteBatch.DrawString(Puntaje, _health, new Vector2(150, missilePower), Color.LightBlue);
+                spriteBatch.DrawString(Puntaje, _health, new Vector2(150, 50), Color.LightBlue);
 
                 string _enemies = "ENEMIES: ";
-                spriteBatch.DrawString(Puntaje, _enemies, new Vector2(150, RadarScreenRadius), Color.LightBlue);
+                spriteBatch.DrawString(Puntaje, _enemies, new Vector2(150, 90), Color.LightBlue);
 
                 string _lives = "LIVES: ";
                 spriteBatch.DrawString(Puntaje, _lives, new Vector2(150, 130), Color.LightBlue);
@@ -926,10 +922,10 @@ namespace The_War_of_the_end_of_the_days_II
                 spriteBatch.Begin(SpriteSortMode.FrontToBack, BlendState.Opaque, SamplerState.AnisotropicClamp, DepthStencilState.Default, RasterizerState.CullCounterClockwise);
 
                 string _health = "HEALTH: ";
-                spriteBatch.DrawString(Puntaje, _health, new Vector2(150, missilePower), Color.LightBlue);
+                spriteBatch.DrawString(Puntaje, _health, new Vector2(150, 50), Color.LightBlue);
 
                 string _enemies = "ENEMIES: ";
-                spriteBatch.DrawString(Puntaje, _enemies, new Vector2(150, RadarScreenRadius), Color.LightBlue);
+                spriteBatch.DrawString(Puntaje, _enemies, new Vector2(150, 90), Color.LightBlue);
 
                 string _lives = "LIVES: ";
                 spriteBatch.DrawString(Puntaje, _lives, new Vector2(150, 130), Color.LightBlue);
@@ -1129,10 +1125,10 @@ namespace The_War_of_the_end_of_the_days_II
                 spriteBatch.Begin(SpriteSortMode.FrontToBack, BlendState.Opaque, SamplerState.AnisotropicClamp, DepthStencilState.Default, RasterizerState.CullCounterClockwise);
 
                 string _health = "HEALTH: ";
-                spriteBatch.DrawString(Puntaje, _health, new Vector2(150, missilePower), Color.LightBlue);
+                spriteBatch.DrawString(Puntaje, _health, new Vector2(150, 50), Color.LightBlue);
 
                 string _enemies = "ENEMIES: ";
-                spriteBatch.DrawString(Puntaje, _enemies, new Vector2(150, RadarScreenRadius), Color.LightBlue);
+                spriteBatch.DrawString(Puntaje, _enemies, new Vector2(150, 90), Color.LightBlue);
 
                 string _lives = "LIVES: ";
                 spriteBatch.DrawString(Puntaje, _lives, new Vector2(150, 130), Color.LightBlue);
@@ -1331,10 +1327,10 @@ namespace The_War_of_the_end_of_the_days_II
                 spriteBatch.Begin(SpriteSortMode.FrontToBack, BlendState.Opaque, SamplerState.AnisotropicClamp, DepthStencilState.Default, RasterizerState.CullCounterClockwise);
 
                 string _health = "HEALTH: ";
-                spriteBatch.DrawString(Puntaje, _health, new Vector2(150, missilePower), Color.LightBlue);
+                spriteBatch.DrawString(Puntaje, _health, new Vector2(150, 50), Color.LightBlue);
 
                 string _enemies = "ENEMIES: ";
-                spriteBatch.DrawString(Puntaje, _enemies, new Vector2(150, RadarScreenRadius), Color.LightBlue);
+                spriteBatch.DrawString(Puntaje, _enemies, new Vector2(150, 90), Color.LightBlue);
 
                 string _lives = "LIVES: ";
                 spriteBatch.DrawString(Puntaje, _lives, new Vector2(150, 130), Color.LightBlue);
