@@ -94,15 +94,13 @@ namespace The_War_of_the_end_of_the_days_II
             this.Posicionbeatar += velocity;
             // set the bat transforms
             this.Batmodel.Root.Transform = world;
-            Matrix ruedas = Matrix.CreateRotationY(this.rotacionextremidades1);
-            // Built but never applied to any bone.
-            Matrix cañon = Matrix.CreateRotationY(this.rotacionextremidades2);
+            Matrix giroalas = Matrix.CreateRotationY(this.rotacionextremidades1);
            // The rotation is applied before the bind pose, so the bone turns about its own local Y
            // axis.
-           this.Ala1.Transform = ruedas * this.Ala1Transform;
-            this.Ala2.Transform = ruedas * this.Ala2Transform;
-            this.Cuerpoala3.Transform = ruedas * this.Cuerpoala3Transform;
-            // compute absolute bone transfroms
+           this.Ala1.Transform = giroalas * this.Ala1Transform;
+            this.Ala2.Transform = giroalas * this.Ala2Transform;
+            this.Cuerpoala3.Transform = giroalas * this.Cuerpoala3Transform;
+            // compute absolute bone transforms
             this.Batmodel.CopyAbsoluteBoneTransformsTo(
                 this.boneTransforms);
 

@@ -81,19 +81,19 @@ namespace The_War_of_the_end_of_the_days_II
 
             Octopusmodel.Root.Transform = world;
 
-            Matrix wheel1 = Matrix.CreateRotationY(rotacionextremidades1);
-            Matrix wheel2 = Matrix.CreateRotationY(rotacionextremidades2);
+            Matrix giroextremidades = Matrix.CreateRotationY(rotacionextremidades1);
+            Matrix giroala = Matrix.CreateRotationY(rotacionextremidades2);
 
             // The rotation is multiplied on the left, so it turns the limb about its own local Y
             // axis before the bone's rest offset places it.
-            Beatar1.Transform = wheel1 * Beatar1Transform;
-            Beatar2.Transform = wheel1 * Beatar2Transform;
-            Beatar3.Transform = wheel1 * Beatar3Transform;
-            Beatar4.Transform = wheel1 * Beatar4Transform;
-            Beatar5.Transform = wheel1 * Beatar5Transform;
-            Beatar6.Transform = wheel1 * Beatar6Transform;
+            Beatar1.Transform = giroextremidades * Beatar1Transform;
+            Beatar2.Transform = giroextremidades * Beatar2Transform;
+            Beatar3.Transform = giroextremidades * Beatar3Transform;
+            Beatar4.Transform = giroextremidades * Beatar4Transform;
+            Beatar5.Transform = giroextremidades * Beatar5Transform;
+            Beatar6.Transform = giroextremidades * Beatar6Transform;
             // The wing uses its own angle so it can beat apart from the six limbs.
-            Beatar7.Transform = wheel2 * Beatar7Transform;
+            Beatar7.Transform = giroala * Beatar7Transform;
 
             // Must run after the bone edits above, or the meshes draw with last frame's pose.
             Octopusmodel.CopyAbsoluteBoneTransformsTo(boneTransforms);

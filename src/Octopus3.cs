@@ -115,18 +115,18 @@ namespace The_War_of_the_end_of_the_days_II
 
             Octopusmodel.Root.Transform = world;
 
-            Matrix pr1 = Matrix.CreateRotationY(rotacionextremidades1);
-            Matrix pr2 = Matrix.CreateRotationY(rotacionextremidades2);
+            Matrix giroextremidades = Matrix.CreateRotationY(rotacionextremidades1);
+            Matrix giroala = Matrix.CreateRotationY(rotacionextremidades2);
             // The rotation is applied in bone-local space before the rest pose. For example, an
             // angle of π swings every limb half a turn.
-            Beatar1.Transform = pr1 * Beatar1Transform;
-            Beatar2.Transform = pr1 * Beatar2Transform;
-            Beatar3.Transform = pr1 * Beatar3Transform;
-            Beatar4.Transform = pr1 * Beatar4Transform;
-            Beatar5.Transform = pr1 * Beatar5Transform;
-            Beatar6.Transform = pr1 * Beatar6Transform;
+            Beatar1.Transform = giroextremidades * Beatar1Transform;
+            Beatar2.Transform = giroextremidades * Beatar2Transform;
+            Beatar3.Transform = giroextremidades * Beatar3Transform;
+            Beatar4.Transform = giroextremidades * Beatar4Transform;
+            Beatar5.Transform = giroextremidades * Beatar5Transform;
+            Beatar6.Transform = giroextremidades * Beatar6Transform;
 
-            Beatar7.Transform = pr2 * Beatar7Transform;
+            Beatar7.Transform = giroala * Beatar7Transform;
 
             // Runs after all bone transforms are set, so the absolute matrices include this
             // frame's limb and wing rotations.

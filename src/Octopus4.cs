@@ -117,16 +117,16 @@ namespace The_War_of_the_end_of_the_days_II
 
             // Angles are in radians. For example, rotacionextremidades1 = π/2 turns all six limbs
             // a quarter turn about Y.
-            Matrix pr1 = Matrix.CreateRotationY(rotacionextremidades1);
-            Matrix pr2 = Matrix.CreateRotationY(rotacionextremidades2);
-            Beatar1.Transform = pr1 * Beatar1Transform;
-            Beatar2.Transform = pr1 * Beatar2Transform;
-            Beatar3.Transform = pr1 * Beatar3Transform;
-            Beatar4.Transform = pr1 * Beatar4Transform;
-            Beatar5.Transform = pr1 * Beatar5Transform;
-            Beatar6.Transform = pr1 * Beatar6Transform;
+            Matrix giroextremidades = Matrix.CreateRotationY(rotacionextremidades1);
+            Matrix giroala = Matrix.CreateRotationY(rotacionextremidades2);
+            Beatar1.Transform = giroextremidades * Beatar1Transform;
+            Beatar2.Transform = giroextremidades * Beatar2Transform;
+            Beatar3.Transform = giroextremidades * Beatar3Transform;
+            Beatar4.Transform = giroextremidades * Beatar4Transform;
+            Beatar5.Transform = giroextremidades * Beatar5Transform;
+            Beatar6.Transform = giroextremidades * Beatar6Transform;
 
-            Beatar7.Transform = pr2 * Beatar7Transform;
+            Beatar7.Transform = giroala * Beatar7Transform;
 
             // Runs after all bone transforms are set, so the absolute matrices include this
             // frame's limb and wing rotations.
