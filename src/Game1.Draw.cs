@@ -26,7 +26,7 @@ namespace The_War_of_the_end_of_the_days_II
             // Cleared every frame before any state runs. States that do not clear again keep this
             // transparent black as their backdrop: levels 01, 04, 06, 08 and 09, LOBBY and
             // LEVEL_CHANGE. The menu, video and death states clear again further down.
-            base.GraphicsDevice.Clear(Color.Transparent);
+            GraphicsDevice.Clear(Color.Transparent);
             // Level pipeline order: HUD text, crosshair, radar, then the weapon, player missiles,
             // enemies and enemy missiles in 3D, then the full-screen overlay. The game components
             // are drawn after every level block, by base.Draw near the end of the method.
@@ -34,7 +34,7 @@ namespace The_War_of_the_end_of_the_days_II
             {
                 // Only LEVEL00 and LEVEL05 paint a cornflower blue backdrop over the transparent
                 // clear.
-                base.GraphicsDevice.Clear(Color.CornflowerBlue);
+                GraphicsDevice.Clear(Color.CornflowerBlue);
                 GraphicsDevice device = this.graphics.GraphicsDevice;
                 // The bars are visible only while mAlphaValue is strictly positive. Exactly 0
                 // falls into the hiding branch below. Positive values, after a hit, also show the
@@ -694,7 +694,7 @@ namespace The_War_of_the_end_of_the_days_II
             // LEVEL05 matches LEVEL00, including the cornflower blue clear.
             if (currentGameState == GameState.LEVEL05)
             {
-                base.GraphicsDevice.Clear(Color.CornflowerBlue);
+                GraphicsDevice.Clear(Color.CornflowerBlue);
                 GraphicsDevice device = this.graphics.GraphicsDevice;
                 if (mAlphaValue > 0)
                 {
@@ -1512,7 +1512,7 @@ namespace The_War_of_the_end_of_the_days_II
             if (controlpause9 == 200 && currentGameState != GameState.LOBBY && currentGameState != GameState.OPCION1 && currentGameState != GameState.INTRO && currentGameState != GameState.OPCION2)
             {
                 //BLOQUEO DEL FONDO EN EL JUEGO.
-                base.GraphicsDevice.Clear(Color.DarkGray);
+                GraphicsDevice.Clear(Color.DarkGray);
 
                 // These batches use AlphaBlend with the other states left at their defaults,
                 // unlike the opaque level batches.
@@ -1673,7 +1673,7 @@ namespace The_War_of_the_end_of_the_days_II
             if (currentGameState == GameState.OPCION1)
             {
                 //BLOQUEO DEL FONDO EN EL JUEGO.
-                base.GraphicsDevice.Clear(Color.Black);
+                GraphicsDevice.Clear(Color.Black);
 
                 //MENU DIFICULTAD
                 spriteBatch.Begin(SpriteSortMode.BackToFront, BlendState.AlphaBlend);
@@ -1718,7 +1718,7 @@ namespace The_War_of_the_end_of_the_days_II
             if (currentGameState == GameState.OPCION2)
             {
                 //BLOQUEO DEL FONDO EN EL JUEGO.
-                base.GraphicsDevice.Clear(Color.Black);
+                GraphicsDevice.Clear(Color.Black);
 
                 spriteBatch.Begin(SpriteSortMode.BackToFront, BlendState.AlphaBlend);
                 spriteBatch.Draw(backgroundlobby, new Rectangle(0, 0, windowWidth, windowHeight),  Color.White);
@@ -1734,7 +1734,7 @@ namespace The_War_of_the_end_of_the_days_II
             if (currentGameState == GameState.OPCION3)
             {
                 //BLOQUEO DEL FONDO EN EL JUEGO.
-                base.GraphicsDevice.Clear(Color.Black);
+                GraphicsDevice.Clear(Color.Black);
 
                 spriteBatch.Begin(SpriteSortMode.BackToFront, BlendState.AlphaBlend);
                 spriteBatch.Draw(backgroundhelp, new Rectangle(0, 0, windowWidth, windowHeight),  Color.White);
@@ -1749,7 +1749,7 @@ namespace The_War_of_the_end_of_the_days_II
             if (currentGameState == GameState.OTHER)
             {
                 //BLOQUEO DEL FONDO EN EL JUEGO.
-                base.GraphicsDevice.Clear(Color.Black);
+                GraphicsDevice.Clear(Color.Black);
 
                 spriteBatch.Begin(SpriteSortMode.BackToFront, BlendState.AlphaBlend);
                 spriteBatch.Draw(othergames, new Rectangle(0, 0, windowWidth, windowHeight),  Color.White);
@@ -1763,7 +1763,7 @@ namespace The_War_of_the_end_of_the_days_II
             if (currentGameState == GameState.HIGHSCORE)
             {
                 //BLOQUEO DEL FONDO EN EL JUEGO.
-                base.GraphicsDevice.Clear(Color.Black);
+                GraphicsDevice.Clear(Color.Black);
 
                 spriteBatch.Begin(SpriteSortMode.BackToFront, BlendState.AlphaBlend);
                 spriteBatch.Draw(backgroundlobby, new Rectangle(0, 0, windowWidth, windowHeight),  Color.White);
@@ -1780,7 +1780,7 @@ namespace The_War_of_the_end_of_the_days_II
             }
             if (currentGameState == GameState.START)
             {
-                base.GraphicsDevice.Clear(Color.Black);
+                GraphicsDevice.Clear(Color.Black);
                 spriteBatch.Begin(SpriteSortMode.BackToFront, BlendState.AlphaBlend);
                 spriteBatch.Draw(backgroundlobby, new Rectangle(0, 0, windowWidth, windowHeight),  Color.White);
                 spriteBatch.End();
@@ -1893,7 +1893,7 @@ namespace The_War_of_the_end_of_the_days_II
             if (currentGameState == GameState.INTRO)
             {
                 //BLOQUEO DEL FONDO EN EL JUEGO.
-                base.GraphicsDevice.Clear(Color.Black);
+                GraphicsDevice.Clear(Color.Black);
 
                 // GetTexture is called only while the video is playing. A Paused state matches
                 // neither check and leaves the screen black. A player that has not been started
@@ -1928,7 +1928,7 @@ namespace The_War_of_the_end_of_the_days_II
             if (currentGameState == GameState.GAME)
             {
                 //BLOQUEO DEL FONDO EN EL JUEGO.
-                base.GraphicsDevice.Clear(Color.Black);
+                GraphicsDevice.Clear(Color.Black);
 
                 // While the second video plays, all six enemy control values are held at 50, above
                 // the gate of 40, so no enemy would be drawn.
@@ -1985,7 +1985,7 @@ namespace The_War_of_the_end_of_the_days_II
             if (currentGameState == GameState.ESTADISTICAS)
             {
                 //BLOQUEO DEL FONDO EN EL JUEGO.
-                base.GraphicsDevice.Clear(Color.Black);
+                GraphicsDevice.Clear(Color.Black);
 
                 spriteBatch.Begin(SpriteSortMode.BackToFront, BlendState.AlphaBlend);
                 spriteBatch.Draw(background, new Rectangle(0, 0, windowWidth, windowHeight),  Color.White);
@@ -2001,13 +2001,13 @@ namespace The_War_of_the_end_of_the_days_II
 
             if (currentGameState == GameState.DEAD)
             {
-                base.GraphicsDevice.Clear(Color.Black);
+                GraphicsDevice.Clear(Color.Black);
 
                 //CARGA VIBRACION
                 GamePad.SetVibration(usuarioconectado, 0, 0);
 
                 spriteBatch.Begin(SpriteSortMode.BackToFront, BlendState.AlphaBlend);
-                base.GraphicsDevice.Clear(Color.Black);
+                GraphicsDevice.Clear(Color.Black);
                 spriteBatch.Draw(tanquedead, new Rectangle(0, 0, windowWidth, windowHeight),  Color.White);
                 spriteBatch.End();
 
@@ -2144,13 +2144,13 @@ namespace The_War_of_the_end_of_the_days_II
             // DEAD1 uses the same death screen but leads back to the menu instead of a level.
             if (currentGameState == GameState.DEAD1)
             {
-                base.GraphicsDevice.Clear(Color.Black);
+                GraphicsDevice.Clear(Color.Black);
 
                 //CARGA VIBRACION
                 GamePad.SetVibration(usuarioconectado, 0, 0);
 
                 spriteBatch.Begin(SpriteSortMode.BackToFront, BlendState.AlphaBlend);
-                base.GraphicsDevice.Clear(Color.Black);
+                GraphicsDevice.Clear(Color.Black);
                 spriteBatch.Draw(tanquedead, new Rectangle(0, 0, windowWidth, windowHeight),  Color.White);
                 spriteBatch.End();
 
@@ -2249,7 +2249,7 @@ namespace The_War_of_the_end_of_the_days_II
 
             if (currentGameState == GameState.TRIAL)
             {
-                base.GraphicsDevice.Clear(Color.Black);
+                GraphicsDevice.Clear(Color.Black);
 
                 //CARGA VIBRACION
                 GamePad.SetVibration(usuarioconectado, 0, 0);

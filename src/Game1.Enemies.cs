@@ -15,7 +15,7 @@ namespace The_War_of_the_end_of_the_days_II
 
 
 
-        #region CONTROLADOR DE ENOMIGO
+        #region CONTROLADOR DE ENEMIGO
         /// <summary>
         /// Runs the spawn step for the current level only. Each of the six enemies (octopus1 to
         /// octopus4, bat1, bat2) has its own counter: controlpostank1 to controlpostank4 for the
@@ -32,7 +32,7 @@ namespace The_War_of_the_end_of_the_days_II
             // The level blocks are separate ifs rather than else-ifs. Only one can match because
             // currentGameState holds a single value. Any state without a block here, such as
             // LEVEL02, LEVEL03 or LEVEL07, leaves every enemy where it is.
-            if (currentGameState == Game1.GameState.LEVEL00)
+            if (currentGameState == GameState.LEVEL00)
             {
                 // Octopus thresholds step up by two (40, 42, 44, 46), so with counters that rise
                 // together the octopuses are placed one after another rather than all at once.
@@ -145,7 +145,7 @@ namespace The_War_of_the_end_of_the_days_II
 
             // Level 1 area: X from 1627 to 7300, and Z from -341 toward -3864. Counters,
             // thresholds and the Valor rule are the same as in level 0.
-            if (currentGameState == Game1.GameState.LEVEL01)
+            if (currentGameState == GameState.LEVEL01)
             {
                 if (controlpostank1 > 40 && barra2.Valor >= 10)
                 {
@@ -226,7 +226,7 @@ namespace The_War_of_the_end_of_the_days_II
             // Level 4 area: X from -840 to 4600, and Z from -916 toward -4393. This block is
             // indented one level deeper than the others, but the braces close it at the same
             // depth, so the logic is unchanged.
-            if (currentGameState == Game1.GameState.LEVEL04)
+            if (currentGameState == GameState.LEVEL04)
             {
 
                  if (controlpostank1 > 40 && barra2.Valor >= 10)
@@ -306,7 +306,7 @@ namespace The_War_of_the_end_of_the_days_II
             }//LEVEL4
             // Level 5 area: X from -5300 to 600, and Z from -273 toward -4095. Here min.X is below
             // max.X, so X grows with t.
-            if (currentGameState == Game1.GameState.LEVEL05)
+            if (currentGameState == GameState.LEVEL05)
             {
                 if (controlpostank1 > 40 && barra2.Valor >= 10)
                 {
@@ -386,7 +386,7 @@ namespace The_War_of_the_end_of_the_days_II
             // Level 6 area: X from -1428 to 350, and Z from -418 toward -2566 for the octopuses.
             // This is the smallest rectangle in the method, so enemies placed here sit closest
             // together.
-            if (currentGameState == Game1.GameState.LEVEL06)
+            if (currentGameState == GameState.LEVEL06)
             {
                 if (controlpostank1 > 40 && barra2.Valor >= 10)
                 {
@@ -473,7 +473,7 @@ namespace The_War_of_the_end_of_the_days_II
             }//LEVEL6
             // Level 8 area: X from -890 to 660, and Z from -2361 toward -6880. Level 9 uses the
             // identical rectangle, so an edit to one should normally be copied to the other.
-            if (currentGameState == Game1.GameState.LEVEL08)
+            if (currentGameState == GameState.LEVEL08)
             {
               
 
@@ -559,7 +559,7 @@ namespace The_War_of_the_end_of_the_days_II
             }//LEVEL8
             // Level 9 repeats level 8's bounds, thresholds and parking point exactly. Only the
             // state that selects the block is different.
-            if (currentGameState == Game1.GameState.LEVEL09)
+            if (currentGameState == GameState.LEVEL09)
             {
 
                 if (controlpostank1 > 40 && barra2.Valor >= 10)

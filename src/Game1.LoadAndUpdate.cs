@@ -263,7 +263,7 @@ namespace The_War_of_the_end_of_the_days_II
                 }
 
                 // An empty bar starts a reload lasting 150 updates. On the next update the timer
-                // is positive, so line 196 adds 10 to the bar and this branch does not fire again.
+                // is positive, so the check above adds 10 to the bar and this branch does not fire again.
                 // The refill totals about 150 × 10 = 1500.
                 if (barra4.Valor <= 0) { timedisparo = 150; soundrecargainstance.Play(); }
 

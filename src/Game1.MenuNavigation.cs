@@ -225,7 +225,7 @@ namespace The_War_of_the_end_of_the_days_II
                     break;
                 }
             }
-            // In-game menu: applies in every state except LOBBY, OPCION1, INTRODUCTION and
+            // In-game menu: applies in every state except LOBBY, OPCION1, INTRO and
             // OPCION2. Only usuarioconectado's pad is read, with no keyboard, so the loop index is
             // unused.
             for (PlayerIndex i = 0; i <= PlayerIndex.Three; i++)
