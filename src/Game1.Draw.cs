@@ -99,32 +99,26 @@ namespace The_War_of_the_end_of_the_days_II
                 // left out here and only sets blip size further down.
                 diftance.X = octopus1.Posicionbeatar.X - camera.Position.X;
                 diftance.Y = octopus1.Posicionbeatar.Z - camera.Position.Z;
-                float distanceToEnemy1 = diftance.LengthSquared();
 
                 Vector2 diftance2;
                 diftance2.X = octopus2.Posicionbeatar.X - camera.Position.X;
                 diftance2.Y = octopus2.Posicionbeatar.Z - camera.Position.Z;
-                float distanceToEnemy2 = diftance2.LengthSquared();
 
                 Vector2 diftance3;
                 diftance3.X = octopus3.Posicionbeatar.X - camera.Position.X;
                 diftance3.Y = octopus3.Posicionbeatar.Z - camera.Position.Z;
-                float distanceToEnemy3 = diftance3.LengthSquared();
 
                 Vector2 diftance4;
                 diftance4.X = octopus4.Posicionbeatar.X - camera.Position.X;
                 diftance4.Y = octopus4.Posicionbeatar.Z - camera.Position.Z;
-                float distanceToEnemy4 = diftance4.LengthSquared();
 
                 Vector2 diftance5;
                 diftance5.X = bat1.Posicionbeatar.X - camera.Position.X;
                 diftance5.Y = bat1.Posicionbeatar.Z - camera.Position.Z;
-                float distanceToEnemy5 = diftance5.LengthSquared();
 
                 Vector2 diftance6;
                 diftance6.X = bat2.Posicionbeatar.X - camera.Position.X;
                 diftance6.Y = bat2.Posicionbeatar.Z - camera.Position.Z;
-                float distanceToEnemy6 = diftance6.LengthSquared();
 
                 //RADAR
                 spriteBatch.Begin(SpriteSortMode.FrontToBack, BlendState.Opaque, SamplerState.PointWrap, DepthStencilState.Default, RasterizerState.CullCounterClockwise);
@@ -240,10 +234,10 @@ namespace The_War_of_the_end_of_the_days_II
                 // or scale. The pairing is fixed. octopus1 to octopus4 use angulo1 to angulo4 and
                 // controlpostank1 to controlpostank4. bat1 and bat2 use angulo5 and angulo6 with
                 // controlpostank5 and controlpostank6.
-                Matrix worldmatrixochopus1 = Matrix.CreateRotationY(angulo1);
-                Matrix worldmatrixochopus2 = Matrix.CreateRotationY(angulo2);
-                Matrix worldmatrixochopus3 = Matrix.CreateRotationY(angulo3);
-                Matrix worldmatrixochopus4 = Matrix.CreateRotationY(angulo4);
+                Matrix worldmatrixoctopus1 = Matrix.CreateRotationY(angulo1);
+                Matrix worldmatrixoctopus2 = Matrix.CreateRotationY(angulo2);
+                Matrix worldmatrixoctopus3 = Matrix.CreateRotationY(angulo3);
+                Matrix worldmatrixoctopus4 = Matrix.CreateRotationY(angulo4);
                 Matrix worldmatrixbat1 = Matrix.CreateRotationY(angulo5);
                 Matrix worldmatrixbat2 = Matrix.CreateRotationY(angulo6);
 
@@ -251,13 +245,13 @@ namespace The_War_of_the_end_of_the_days_II
                 // state sets all six to 50, so enemies start hidden until those values drop below
                 // 40.
                 if (controlpostank1 < 40)
-                    octopus1.Draw(worldmatrixochopus1, camera.ViewMatrix, camera.ProjectionMatrix);
+                    octopus1.Draw(worldmatrixoctopus1, camera.ViewMatrix, camera.ProjectionMatrix);
                 if (controlpostank2 < 40)
-                    octopus2.Draw(worldmatrixochopus2, camera.ViewMatrix, camera.ProjectionMatrix);
+                    octopus2.Draw(worldmatrixoctopus2, camera.ViewMatrix, camera.ProjectionMatrix);
                 if (controlpostank3 < 40)
-                    octopus3.Draw(worldmatrixochopus3, camera.ViewMatrix, camera.ProjectionMatrix);
+                    octopus3.Draw(worldmatrixoctopus3, camera.ViewMatrix, camera.ProjectionMatrix);
                 if (controlpostank4 < 40)
-                    octopus4.Draw(worldmatrixochopus4, camera.ViewMatrix, camera.ProjectionMatrix);
+                    octopus4.Draw(worldmatrixoctopus4, camera.ViewMatrix, camera.ProjectionMatrix);
                 if (controlpostank5 < 40)
                     bat1.Draw(worldmatrixbat1, camera.ViewMatrix, camera.ProjectionMatrix);
                 if (controlpostank6 < 40)
@@ -345,32 +339,26 @@ namespace The_War_of_the_end_of_the_days_II
                 Vector2 diftance;
                 diftance.X = octopus1.Posicionbeatar.X - camera.Position.X;
                 diftance.Y = octopus1.Posicionbeatar.Z - camera.Position.Z;
-                float distanceToEnemy1 = diftance.LengthSquared();
 
                 Vector2 diftance2;
                 diftance2.X = octopus2.Posicionbeatar.X - camera.Position.X;
                 diftance2.Y = octopus2.Posicionbeatar.Z - camera.Position.Z;
-                float distanceToEnemy2 = diftance2.LengthSquared();
 
                 Vector2 diftance3;
                 diftance3.X = octopus3.Posicionbeatar.X - camera.Position.X;
                 diftance3.Y = octopus3.Posicionbeatar.Z - camera.Position.Z;
-                float distanceToEnemy3 = diftance3.LengthSquared();
 
                 Vector2 diftance4;
                 diftance4.X = octopus4.Posicionbeatar.X - camera.Position.X;
                 diftance4.Y = octopus4.Posicionbeatar.Z - camera.Position.Z;
-                float distanceToEnemy4 = diftance4.LengthSquared();
 
                 Vector2 diftance5;
                 diftance5.X = bat1.Posicionbeatar.X - camera.Position.X;
                 diftance5.Y = bat1.Posicionbeatar.Z - camera.Position.Z;
-                float distanceToEnemy5 = diftance5.LengthSquared();
 
                 Vector2 diftance6;
                 diftance6.X = bat2.Posicionbeatar.X - camera.Position.X;
                 diftance6.Y = bat2.Posicionbeatar.Z - camera.Position.Z;
-                float distanceToEnemy6 = diftance6.LengthSquared();
 
                 //RADAR
                 spriteBatch.Begin(SpriteSortMode.FrontToBack, BlendState.Opaque, SamplerState.PointWrap, DepthStencilState.Default, RasterizerState.CullCounterClockwise);
@@ -452,23 +440,23 @@ namespace The_War_of_the_end_of_the_days_II
                         DrawGameObject(missile);
                 }
 
-                Matrix worldmatrixochopus1 = Matrix.CreateRotationY(angulo1);
-                Matrix worldmatrixochopus2 = Matrix.CreateRotationY(angulo2);
-                Matrix worldmatrixochopus3 = Matrix.CreateRotationY(angulo3);
-                Matrix worldmatrixochopus4 = Matrix.CreateRotationY(angulo4);
+                Matrix worldmatrixoctopus1 = Matrix.CreateRotationY(angulo1);
+                Matrix worldmatrixoctopus2 = Matrix.CreateRotationY(angulo2);
+                Matrix worldmatrixoctopus3 = Matrix.CreateRotationY(angulo3);
+                Matrix worldmatrixoctopus4 = Matrix.CreateRotationY(angulo4);
                 Matrix worldmatrixbat1 = Matrix.CreateRotationY(angulo5);
                 Matrix worldmatrixbat2 = Matrix.CreateRotationY(angulo6);
 
                 // Same below-40 gate as LEVEL00. The values of 50 set by the GAME state hide these
                 // enemies too.
                 if (controlpostank1 < 40)
-                    octopus1.Draw(worldmatrixochopus1, camera.ViewMatrix, camera.ProjectionMatrix);
+                    octopus1.Draw(worldmatrixoctopus1, camera.ViewMatrix, camera.ProjectionMatrix);
                 if (controlpostank2 < 40)
-                    octopus2.Draw(worldmatrixochopus2, camera.ViewMatrix, camera.ProjectionMatrix);
+                    octopus2.Draw(worldmatrixoctopus2, camera.ViewMatrix, camera.ProjectionMatrix);
                 if (controlpostank3 < 40)
-                    octopus3.Draw(worldmatrixochopus3, camera.ViewMatrix, camera.ProjectionMatrix);
+                    octopus3.Draw(worldmatrixoctopus3, camera.ViewMatrix, camera.ProjectionMatrix);
                 if (controlpostank4 < 40)
-                    octopus4.Draw(worldmatrixochopus4, camera.ViewMatrix, camera.ProjectionMatrix);
+                    octopus4.Draw(worldmatrixoctopus4, camera.ViewMatrix, camera.ProjectionMatrix);
                 if (controlpostank5 < 40)
                     bat1.Draw(worldmatrixbat1, camera.ViewMatrix, camera.ProjectionMatrix);
                 if (controlpostank6 < 40)
@@ -550,32 +538,26 @@ namespace The_War_of_the_end_of_the_days_II
                 Vector2 diftance;
                 diftance.X = octopus1.Posicionbeatar.X - camera.Position.X;
                 diftance.Y = octopus1.Posicionbeatar.Z - camera.Position.Z;
-                float distanceToEnemy1 = diftance.LengthSquared();
 
                 Vector2 diftance2;
                 diftance2.X = octopus2.Posicionbeatar.X - camera.Position.X;
                 diftance2.Y = octopus2.Posicionbeatar.Z - camera.Position.Z;
-                float distanceToEnemy2 = diftance2.LengthSquared();
 
                 Vector2 diftance3;
                 diftance3.X = octopus3.Posicionbeatar.X - camera.Position.X;
                 diftance3.Y = octopus3.Posicionbeatar.Z - camera.Position.Z;
-                float distanceToEnemy3 = diftance3.LengthSquared();
 
                 Vector2 diftance4;
                 diftance4.X = octopus4.Posicionbeatar.X - camera.Position.X;
                 diftance4.Y = octopus4.Posicionbeatar.Z - camera.Position.Z;
-                float distanceToEnemy4 = diftance4.LengthSquared();
 
                 Vector2 diftance5;
                 diftance5.X = bat1.Posicionbeatar.X - camera.Position.X;
                 diftance5.Y = bat1.Posicionbeatar.Z - camera.Position.Z;
-                float distanceToEnemy5 = diftance5.LengthSquared();
 
                 Vector2 diftance6;
                 diftance6.X = bat2.Posicionbeatar.X - camera.Position.X;
                 diftance6.Y = bat2.Posicionbeatar.Z - camera.Position.Z;
-                float distanceToEnemy6 = diftance6.LengthSquared();
 
                 //RADAR
                 spriteBatch.Begin(SpriteSortMode.FrontToBack, BlendState.Opaque, SamplerState.PointWrap, DepthStencilState.Default, RasterizerState.CullCounterClockwise);
@@ -646,21 +628,21 @@ namespace The_War_of_the_end_of_the_days_II
                         DrawGameObject(missile);
                 }
 
-                Matrix worldmatrixochopus1 = Matrix.CreateRotationY(angulo1);
-                Matrix worldmatrixochopus2 = Matrix.CreateRotationY(angulo2);
-                Matrix worldmatrixochopus3 = Matrix.CreateRotationY(angulo3);
-                Matrix worldmatrixochopus4 = Matrix.CreateRotationY(angulo4);
+                Matrix worldmatrixoctopus1 = Matrix.CreateRotationY(angulo1);
+                Matrix worldmatrixoctopus2 = Matrix.CreateRotationY(angulo2);
+                Matrix worldmatrixoctopus3 = Matrix.CreateRotationY(angulo3);
+                Matrix worldmatrixoctopus4 = Matrix.CreateRotationY(angulo4);
                 Matrix worldmatrixbat1 = Matrix.CreateRotationY(angulo5);
                 Matrix worldmatrixbat2 = Matrix.CreateRotationY(angulo6);
 
                 if (controlpostank1 < 40)
-                    octopus1.Draw(worldmatrixochopus1, camera.ViewMatrix, camera.ProjectionMatrix);
+                    octopus1.Draw(worldmatrixoctopus1, camera.ViewMatrix, camera.ProjectionMatrix);
                 if (controlpostank2 < 40)
-                    octopus2.Draw(worldmatrixochopus2, camera.ViewMatrix, camera.ProjectionMatrix);
+                    octopus2.Draw(worldmatrixoctopus2, camera.ViewMatrix, camera.ProjectionMatrix);
                 if (controlpostank3 < 40)
-                    octopus3.Draw(worldmatrixochopus3, camera.ViewMatrix, camera.ProjectionMatrix);
+                    octopus3.Draw(worldmatrixoctopus3, camera.ViewMatrix, camera.ProjectionMatrix);
                 if (controlpostank4 < 40)
-                    octopus4.Draw(worldmatrixochopus4, camera.ViewMatrix, camera.ProjectionMatrix);
+                    octopus4.Draw(worldmatrixoctopus4, camera.ViewMatrix, camera.ProjectionMatrix);
                 if (controlpostank5 < 40)
                     bat1.Draw(worldmatrixbat1, camera.ViewMatrix, camera.ProjectionMatrix);
                 if (controlpostank6 < 40)
@@ -743,32 +725,26 @@ namespace The_War_of_the_end_of_the_days_II
                 Vector2 diftance;
                 diftance.X = octopus1.Posicionbeatar.X - camera.Position.X;
                 diftance.Y = octopus1.Posicionbeatar.Z - camera.Position.Z;
-                float distanceToEnemy1 = diftance.LengthSquared();
 
                 Vector2 diftance2;
                 diftance2.X = octopus2.Posicionbeatar.X - camera.Position.X;
                 diftance2.Y = octopus2.Posicionbeatar.Z - camera.Position.Z;
-                float distanceToEnemy2 = diftance2.LengthSquared();
 
                 Vector2 diftance3;
                 diftance3.X = octopus3.Posicionbeatar.X - camera.Position.X;
                 diftance3.Y = octopus3.Posicionbeatar.Z - camera.Position.Z;
-                float distanceToEnemy3 = diftance3.LengthSquared();
 
                 Vector2 diftance4;
                 diftance4.X = octopus4.Posicionbeatar.X - camera.Position.X;
                 diftance4.Y = octopus4.Posicionbeatar.Z - camera.Position.Z;
-                float distanceToEnemy4 = diftance4.LengthSquared();
 
                 Vector2 diftance5;
                 diftance5.X = bat1.Posicionbeatar.X - camera.Position.X;
                 diftance5.Y = bat1.Posicionbeatar.Z - camera.Position.Z;
-                float distanceToEnemy5 = diftance5.LengthSquared();
 
                 Vector2 diftance6;
                 diftance6.X = bat2.Posicionbeatar.X - camera.Position.X;
                 diftance6.Y = bat2.Posicionbeatar.Z - camera.Position.Z;
-                float distanceToEnemy6 = diftance6.LengthSquared();
 
                 //RADAR
                 spriteBatch.Begin(SpriteSortMode.FrontToBack, BlendState.Opaque, SamplerState.PointWrap, DepthStencilState.Default, RasterizerState.CullCounterClockwise);
@@ -849,21 +825,21 @@ namespace The_War_of_the_end_of_the_days_II
                         DrawGameObject(missile);
                 }
 
-                Matrix worldmatrixochopus1 = Matrix.CreateRotationY(angulo1);
-                Matrix worldmatrixochopus2 = Matrix.CreateRotationY(angulo2);
-                Matrix worldmatrixochopus3 = Matrix.CreateRotationY(angulo3);
-                Matrix worldmatrixochopus4 = Matrix.CreateRotationY(angulo4);
+                Matrix worldmatrixoctopus1 = Matrix.CreateRotationY(angulo1);
+                Matrix worldmatrixoctopus2 = Matrix.CreateRotationY(angulo2);
+                Matrix worldmatrixoctopus3 = Matrix.CreateRotationY(angulo3);
+                Matrix worldmatrixoctopus4 = Matrix.CreateRotationY(angulo4);
                 Matrix worldmatrixbat1 = Matrix.CreateRotationY(angulo5);
                 Matrix worldmatrixbat2 = Matrix.CreateRotationY(angulo6);
 
                 if (controlpostank1 < 40)
-                    octopus1.Draw(worldmatrixochopus1, camera.ViewMatrix, camera.ProjectionMatrix);
+                    octopus1.Draw(worldmatrixoctopus1, camera.ViewMatrix, camera.ProjectionMatrix);
                 if (controlpostank2 < 40)
-                    octopus2.Draw(worldmatrixochopus2, camera.ViewMatrix, camera.ProjectionMatrix);
+                    octopus2.Draw(worldmatrixoctopus2, camera.ViewMatrix, camera.ProjectionMatrix);
                 if (controlpostank3 < 40)
-                    octopus3.Draw(worldmatrixochopus3, camera.ViewMatrix, camera.ProjectionMatrix);
+                    octopus3.Draw(worldmatrixoctopus3, camera.ViewMatrix, camera.ProjectionMatrix);
                 if (controlpostank4 < 40)
-                    octopus4.Draw(worldmatrixochopus4, camera.ViewMatrix, camera.ProjectionMatrix);
+                    octopus4.Draw(worldmatrixoctopus4, camera.ViewMatrix, camera.ProjectionMatrix);
                 if (controlpostank5 < 40)
                     bat1.Draw(worldmatrixbat1, camera.ViewMatrix, camera.ProjectionMatrix);
                 if (controlpostank6 < 40)
@@ -946,32 +922,26 @@ namespace The_War_of_the_end_of_the_days_II
                 Vector2 diftance;
                 diftance.X = octopus1.Posicionbeatar.X - camera.Position.X;
                 diftance.Y = octopus1.Posicionbeatar.Z - camera.Position.Z;
-                float distanceToEnemy1 = diftance.LengthSquared();
 
                 Vector2 diftance2;
                 diftance2.X = octopus2.Posicionbeatar.X - camera.Position.X;
                 diftance2.Y = octopus2.Posicionbeatar.Z - camera.Position.Z;
-                float distanceToEnemy2 = diftance2.LengthSquared();
 
                 Vector2 diftance3;
                 diftance3.X = octopus3.Posicionbeatar.X - camera.Position.X;
                 diftance3.Y = octopus3.Posicionbeatar.Z - camera.Position.Z;
-                float distanceToEnemy3 = diftance3.LengthSquared();
 
                 Vector2 diftance4;
                 diftance4.X = octopus4.Posicionbeatar.X - camera.Position.X;
                 diftance4.Y = octopus4.Posicionbeatar.Z - camera.Position.Z;
-                float distanceToEnemy4 = diftance4.LengthSquared();
 
                 Vector2 diftance5;
                 diftance5.X = bat1.Posicionbeatar.X - camera.Position.X;
                 diftance5.Y = bat1.Posicionbeatar.Z - camera.Position.Z;
-                float distanceToEnemy5 = diftance5.LengthSquared();
 
                 Vector2 diftance6;
                 diftance6.X = bat2.Posicionbeatar.X - camera.Position.X;
                 diftance6.Y = bat2.Posicionbeatar.Z - camera.Position.Z;
-                float distanceToEnemy6 = diftance6.LengthSquared();
 
                 //RADAR
                 spriteBatch.Begin(SpriteSortMode.FrontToBack, BlendState.Opaque, SamplerState.PointWrap, DepthStencilState.Default, RasterizerState.CullCounterClockwise);
@@ -1052,21 +1022,21 @@ namespace The_War_of_the_end_of_the_days_II
                         DrawGameObject(missile);
                 }
 
-                Matrix worldmatrixochopus1 = Matrix.CreateRotationY(angulo1);
-                Matrix worldmatrixochopus2 = Matrix.CreateRotationY(angulo2);
-                Matrix worldmatrixochopus3 = Matrix.CreateRotationY(angulo3);
-                Matrix worldmatrixochopus4 = Matrix.CreateRotationY(angulo4);
+                Matrix worldmatrixoctopus1 = Matrix.CreateRotationY(angulo1);
+                Matrix worldmatrixoctopus2 = Matrix.CreateRotationY(angulo2);
+                Matrix worldmatrixoctopus3 = Matrix.CreateRotationY(angulo3);
+                Matrix worldmatrixoctopus4 = Matrix.CreateRotationY(angulo4);
                 Matrix worldmatrixbat1 = Matrix.CreateRotationY(angulo5);
                 Matrix worldmatrixbat2 = Matrix.CreateRotationY(angulo6);
 
                 if (controlpostank1 < 40)
-                    octopus1.Draw(worldmatrixochopus1, camera.ViewMatrix, camera.ProjectionMatrix);
+                    octopus1.Draw(worldmatrixoctopus1, camera.ViewMatrix, camera.ProjectionMatrix);
                 if (controlpostank2 < 40)
-                    octopus2.Draw(worldmatrixochopus2, camera.ViewMatrix, camera.ProjectionMatrix);
+                    octopus2.Draw(worldmatrixoctopus2, camera.ViewMatrix, camera.ProjectionMatrix);
                 if (controlpostank3 < 40)
-                    octopus3.Draw(worldmatrixochopus3, camera.ViewMatrix, camera.ProjectionMatrix);
+                    octopus3.Draw(worldmatrixoctopus3, camera.ViewMatrix, camera.ProjectionMatrix);
                 if (controlpostank4 < 40)
-                    octopus4.Draw(worldmatrixochopus4, camera.ViewMatrix, camera.ProjectionMatrix);
+                    octopus4.Draw(worldmatrixoctopus4, camera.ViewMatrix, camera.ProjectionMatrix);
                 if (controlpostank5 < 40)
                     bat1.Draw(worldmatrixbat1, camera.ViewMatrix, camera.ProjectionMatrix);
                 if (controlpostank6 < 40)
@@ -1149,32 +1119,26 @@ namespace The_War_of_the_end_of_the_days_II
                 Vector2 diftance;
                 diftance.X = octopus1.Posicionbeatar.X - camera.Position.X;
                 diftance.Y = octopus1.Posicionbeatar.Z - camera.Position.Z;
-                float distanceToEnemy1 = diftance.LengthSquared();
 
                 Vector2 diftance2;
                 diftance2.X = octopus2.Posicionbeatar.X - camera.Position.X;
                 diftance2.Y = octopus2.Posicionbeatar.Z - camera.Position.Z;
-                float distanceToEnemy2 = diftance2.LengthSquared();
 
                 Vector2 diftance3;
                 diftance3.X = octopus3.Posicionbeatar.X - camera.Position.X;
                 diftance3.Y = octopus3.Posicionbeatar.Z - camera.Position.Z;
-                float distanceToEnemy3 = diftance3.LengthSquared();
 
                 Vector2 diftance4;
                 diftance4.X = octopus4.Posicionbeatar.X - camera.Position.X;
                 diftance4.Y = octopus4.Posicionbeatar.Z - camera.Position.Z;
-                float distanceToEnemy4 = diftance4.LengthSquared();
 
                 Vector2 diftance5;
                 diftance5.X = bat1.Posicionbeatar.X - camera.Position.X;
                 diftance5.Y = bat1.Posicionbeatar.Z - camera.Position.Z;
-                float distanceToEnemy5 = diftance5.LengthSquared();
 
                 Vector2 diftance6;
                 diftance6.X = bat2.Posicionbeatar.X - camera.Position.X;
                 diftance6.Y = bat2.Posicionbeatar.Z - camera.Position.Z;
-                float distanceToEnemy6 = diftance6.LengthSquared();
 
                 //RADAR
                 spriteBatch.Begin(SpriteSortMode.FrontToBack, BlendState.Opaque, SamplerState.PointWrap, DepthStencilState.Default, RasterizerState.CullCounterClockwise);
@@ -1255,21 +1219,21 @@ namespace The_War_of_the_end_of_the_days_II
                         DrawGameObject(missile);
                 }
 
-                Matrix worldmatrixochopus1 = Matrix.CreateRotationY(angulo1);
-                Matrix worldmatrixochopus2 = Matrix.CreateRotationY(angulo2);
-                Matrix worldmatrixochopus3 = Matrix.CreateRotationY(angulo3);
-                Matrix worldmatrixochopus4 = Matrix.CreateRotationY(angulo4);
+                Matrix worldmatrixoctopus1 = Matrix.CreateRotationY(angulo1);
+                Matrix worldmatrixoctopus2 = Matrix.CreateRotationY(angulo2);
+                Matrix worldmatrixoctopus3 = Matrix.CreateRotationY(angulo3);
+                Matrix worldmatrixoctopus4 = Matrix.CreateRotationY(angulo4);
                 Matrix worldmatrixbat1 = Matrix.CreateRotationY(angulo5);
                 Matrix worldmatrixbat2 = Matrix.CreateRotationY(angulo6);
 
                 if (controlpostank1 < 40)
-                    octopus1.Draw(worldmatrixochopus1, camera.ViewMatrix, camera.ProjectionMatrix);
+                    octopus1.Draw(worldmatrixoctopus1, camera.ViewMatrix, camera.ProjectionMatrix);
                 if (controlpostank2 < 40)
-                    octopus2.Draw(worldmatrixochopus2, camera.ViewMatrix, camera.ProjectionMatrix);
+                    octopus2.Draw(worldmatrixoctopus2, camera.ViewMatrix, camera.ProjectionMatrix);
                 if (controlpostank3 < 40)
-                    octopus3.Draw(worldmatrixochopus3, camera.ViewMatrix, camera.ProjectionMatrix);
+                    octopus3.Draw(worldmatrixoctopus3, camera.ViewMatrix, camera.ProjectionMatrix);
                 if (controlpostank4 < 40)
-                    octopus4.Draw(worldmatrixochopus4, camera.ViewMatrix, camera.ProjectionMatrix);
+                    octopus4.Draw(worldmatrixoctopus4, camera.ViewMatrix, camera.ProjectionMatrix);
                 if (controlpostank5 < 40)
                     bat1.Draw(worldmatrixbat1, camera.ViewMatrix, camera.ProjectionMatrix);
                 if (controlpostank6 < 40)
@@ -1351,32 +1315,26 @@ namespace The_War_of_the_end_of_the_days_II
                 Vector2 diftance;
                 diftance.X = octopus1.Posicionbeatar.X - camera.Position.X;
                 diftance.Y = octopus1.Posicionbeatar.Z - camera.Position.Z;
-                float distanceToEnemy1 = diftance.LengthSquared();
 
                 Vector2 diftance2;
                 diftance2.X = octopus2.Posicionbeatar.X - camera.Position.X;
                 diftance2.Y = octopus2.Posicionbeatar.Z - camera.Position.Z;
-                float distanceToEnemy2 = diftance2.LengthSquared();
 
                 Vector2 diftance3;
                 diftance3.X = octopus3.Posicionbeatar.X - camera.Position.X;
                 diftance3.Y = octopus3.Posicionbeatar.Z - camera.Position.Z;
-                float distanceToEnemy3 = diftance3.LengthSquared();
 
                 Vector2 diftance4;
                 diftance4.X = octopus4.Posicionbeatar.X - camera.Position.X;
                 diftance4.Y = octopus4.Posicionbeatar.Z - camera.Position.Z;
-                float distanceToEnemy4 = diftance4.LengthSquared();
 
                 Vector2 diftance5;
                 diftance5.X = bat1.Posicionbeatar.X - camera.Position.X;
                 diftance5.Y = bat1.Posicionbeatar.Z - camera.Position.Z;
-                float distanceToEnemy5 = diftance5.LengthSquared();
 
                 Vector2 diftance6;
                 diftance6.X = bat2.Posicionbeatar.X - camera.Position.X;
                 diftance6.Y = bat2.Posicionbeatar.Z - camera.Position.Z;
-                float distanceToEnemy6 = diftance6.LengthSquared();
 
                 //RADAR
                 spriteBatch.Begin(SpriteSortMode.FrontToBack, BlendState.Opaque, SamplerState.PointWrap, DepthStencilState.Default, RasterizerState.CullCounterClockwise);
@@ -1457,21 +1415,21 @@ namespace The_War_of_the_end_of_the_days_II
                         DrawGameObject(missile);
                 }
 
-                Matrix worldmatrixochopus1 = Matrix.CreateRotationY(angulo1);
-                Matrix worldmatrixochopus2 = Matrix.CreateRotationY(angulo2);
-                Matrix worldmatrixochopus3 = Matrix.CreateRotationY(angulo3);
-                Matrix worldmatrixochopus4 = Matrix.CreateRotationY(angulo4);
+                Matrix worldmatrixoctopus1 = Matrix.CreateRotationY(angulo1);
+                Matrix worldmatrixoctopus2 = Matrix.CreateRotationY(angulo2);
+                Matrix worldmatrixoctopus3 = Matrix.CreateRotationY(angulo3);
+                Matrix worldmatrixoctopus4 = Matrix.CreateRotationY(angulo4);
                 Matrix worldmatrixbat1 = Matrix.CreateRotationY(angulo5);
                 Matrix worldmatrixbat2 = Matrix.CreateRotationY(angulo6);
 
                 if (controlpostank1 < 40)
-                    octopus1.Draw(worldmatrixochopus1, camera.ViewMatrix, camera.ProjectionMatrix);
+                    octopus1.Draw(worldmatrixoctopus1, camera.ViewMatrix, camera.ProjectionMatrix);
                 if (controlpostank2 < 40)
-                    octopus2.Draw(worldmatrixochopus2, camera.ViewMatrix, camera.ProjectionMatrix);
+                    octopus2.Draw(worldmatrixoctopus2, camera.ViewMatrix, camera.ProjectionMatrix);
                 if (controlpostank3 < 40)
-                    octopus3.Draw(worldmatrixochopus3, camera.ViewMatrix, camera.ProjectionMatrix);
+                    octopus3.Draw(worldmatrixoctopus3, camera.ViewMatrix, camera.ProjectionMatrix);
                 if (controlpostank4 < 40)
-                    octopus4.Draw(worldmatrixochopus4, camera.ViewMatrix, camera.ProjectionMatrix);
+                    octopus4.Draw(worldmatrixoctopus4, camera.ViewMatrix, camera.ProjectionMatrix);
                 if (controlpostank5 < 40)
                     bat1.Draw(worldmatrixbat1, camera.ViewMatrix, camera.ProjectionMatrix);
                 if (controlpostank6 < 40)
